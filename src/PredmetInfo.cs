@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Item caption box; it works the same way as HelpTextInfo.
+/// </summary>
+public class PredmetInfo : MonoBehaviour
+{
+    private Text text;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        text = GetComponent<Text>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void looktext(int gr)
+    {
+        if (text != null)
+        {
+            // This always reads TextRU. Null slots come out as empty text because of the
+            // string.Empty concatenation.
+            text.text = string.Empty + TextRU.RemText[gr];
+        }
+    }
+}
