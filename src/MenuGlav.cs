@@ -63,9 +63,9 @@ public class MenuGlav : MonoBehaviour
     private SaveLoad _saveLo;
     //UI Элементы
     [Tooltip("День мыши")]
-    private Toggle _mouseinvertToggle;
+    public Toggle _mouseinvertToggle;
     [Tooltip("День присаживания")]
-    private Toggle _croC;
+    public Toggle _croC;
     //тест генерации языков
     [Tooltip("Ссылка на скрипт языков")]
     private Leng_select _langsel;
@@ -912,7 +912,7 @@ public class MenuGlav : MonoBehaviour
     /// </summary>
     /// <param name="TextId -ИД текста"></param>
     /// <param name="closeTime -Время панели активности"></param>
-    public void ShowInformPanel(int TextId, float closeTime)
+    public void ShowInformPanel(int TextId, float closeTime = 1.5f)
     {
         // TextId indexes Leng_select._langQestTextInfo. closeTime is in scaled seconds, so while
         // _timing is 0 the panel stays open.
