@@ -78,7 +78,7 @@ namespace UnityEngine
             Input.BeginFrame();
             List<Action> later = nextFrame.ToList(); nextFrame.Clear();
             foreach (Action a in later) Guard(a);
-            foreach (MonoBehaviour b in Running()) if (!b._started) { b._started = true; object r = Send(b, "Start"); if (r is IEnumerator e) StartCoroutine(b, e, null); }
+            foreach (MonoBehaviour b in Behaviours().Where(b => !b._started && b.enabled && b.gameObject.activeInHierarchy).ToList()) { b._started = true; object r = Send(b, "Start"); if (r is IEnumerator e) StartCoroutine(b, e, null); }
             foreach (MonoBehaviour b in Running()) Send(b, "FixedUpdate");
             Physics.Step();
             foreach (MonoBehaviour b in Running()) Send(b, "Update");

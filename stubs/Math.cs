@@ -447,12 +447,12 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
-        // Lerp that goes the short way round 360 degrees.
-        public static float LerpAngle(float a, float b, float t)
+        // The shortest turn from one angle to another, in -180..180 degrees.
+        public static float DeltaAngle(float current, float target)
         {
-            float delta = Repeat(b - a, 360f);
+            float delta = Repeat(target - current, 360f);
             if (delta > 180f) delta -= 360f;
-            return a + delta * Clamp01(t);
+            return delta;
         }
 
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);

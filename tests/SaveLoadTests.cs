@@ -7,18 +7,15 @@ public class SaveLoadTests
     [Fact]
     public void SavedValuesLoadBackIntoAllScore()
     {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-        Engine.Reset();
-        Engine.RegisterScene(0, "Start_Menu_level", () => { });
-        Engine.Load(0);
-        SaveLoad save = new GameObject("INVENTAR").AddComponent<SaveLoad>();
+        Play play = new Play();
+        SaveLoad save = GameObject.Find("INVENTAR").GetComponent<SaveLoad>();
         AllScore.LangSel = 4; AllScore._moseSpeed = 2.5f; AllScore.CurentPlayerHelth = 2; AllScore.DifficultLevel = 1;
         save.SaveParametr();
         AllScore.LangSel = 1; AllScore._moseSpeed = 1; AllScore.CurentPlayerHelth = 3; AllScore.DifficultLevel = 0;
 
         save.LaodParametr();
 
-        Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "saves", "save.sv")));
+        Assert.True(File.Exists(Path.Combine(play.DataPath, "saves", "save.sv")));
         Assert.True(save.saveFaleOk);
         Assert.Equal(4, AllScore.LangSel);
         Assert.Equal(2.5f, AllScore._moseSpeed);
