@@ -1,5 +1,7 @@
 // The host's level scene: one working instance of each thing a level holds, standing apart so that
-// their triggers do not meet.
+// their triggers do not meet. The floor is 80 x 80 around the origin; the player spawns at
+// (0, 0, -20). The player's things stand at x -38..-22, the house at x -18..18 and z -10..38, the
+// enemies at x 22..38.
 using UnityEngine;
 
 public static partial class Scenes
@@ -17,5 +19,9 @@ public static partial class Scenes
         zadanie._DetalOnLevel = 2;
         zadanie._timeSpeed = 10;
         zadanie._textID = 43;
+
+        BuildPlayerThings(level);
+        BuildHouse(level);
+        BuildEnemies(level);
     }
 }

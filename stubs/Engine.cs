@@ -62,6 +62,16 @@ namespace UnityEngine
             finally { Building = false; }
             foreach (GameObject go in Objects.Skip(first).ToList())
                 if (!go._prefab && go.transform.parent == null && go.activeInHierarchy) Awaken(go);
+            // What the new scene's Awake destroyed at once (a second DontDestroyOnLoad singleton) is gone
+            // before anything of the scene starts.
+            DestroyDue();
+        }
+
+        static void DestroyDue()
+        {
+            foreach (KeyValuePair<Object, float> d in destroys.ToList())
+                if (d.Value <= Time.time) { destroys.Remove(d); DestroyNow(d.Key); }
+            Objects.RemoveAll(g => g._destroyed);
         }
 
         internal static void Later(Action action) { nextFrame.Add(action); }
@@ -92,9 +102,7 @@ namespace UnityEngine
                 foreach (Coroutine c in b._coroutines.ToList()) Step(c);
             foreach (MonoBehaviour b in Running()) Send(b, "LateUpdate");
             Time.Advance();
-            foreach (KeyValuePair<Object, float> d in destroys.ToList())
-                if (d.Value <= Time.time) { destroys.Remove(d); DestroyNow(d.Key); }
-            Objects.RemoveAll(g => g._destroyed);
+            DestroyDue();
         }
 
         internal static IEnumerable<GameObject> Live() { return Objects.Where(g => !g._destroyed && !g._prefab).ToList(); }
