@@ -322,9 +322,21 @@ public static partial class Scenes
         take._layerMask = (1 << Default) | (1 << DropDown) | (1 << PushLeer);
     }
 
-    // ---- the final scene ----
+    // ---- the final scene: its end menu, and a last level with nothing left to collect, whose end
+    // brings the end canvas (MenuGlav.GameEnd, as no scene follows) ----
     static void BuildFinal()
     {
+        Box(At("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(20, 1, 20));
+        At("SpaunPlayerPoint", null, new Vector3(0, 0.05f, 0));
+        GameObject level = Obj("LEVEL");
+        ZadanieEchLevelNewVar zadanie = level.AddComponent<ZadanieEchLevelNewVar>();
+        zadanie._forEsyGo = Obj("Easy", level.transform);
+        zadanie._forMidleGo = Obj("Middle", level.transform);
+        zadanie._forHardGo = Obj("Hard", level.transform);
+        zadanie._DetalOnLevel = 0;
+        zadanie._timeSpeed = 10;
+        zadanie._textID = 73;
+
         GameObject root = Obj("FinalMenu");
         Canvas endMenu = Panel("EndMenu", root.transform);
         Label("Title", endMenu.transform, 25);
