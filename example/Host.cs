@@ -21,6 +21,7 @@ public class Host
     public Host(bool touch, TextWriter output)
     {
         this.output = output;
+        Application.urlOpened = url => output.WriteLine("opened " + url);
         Start(touch);
     }
 

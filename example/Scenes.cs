@@ -231,6 +231,7 @@ public static partial class Scenes
         Canvas adsRemove = Panel("AdsRemoveCanvas", menu, false);
         Label("Question", adsRemove.transform, 33);
         Label("Yes", adsRemove.transform, 38);
+        Label("No", adsRemove.transform, 11);
 
         Canvas textHelp = Panel("TextHelpConvas", menu);
         GameObject aptekaPanel = Obj("Panel_Apteka", textHelp.transform);

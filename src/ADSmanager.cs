@@ -86,7 +86,6 @@ public class ADSmanager : MonoBehaviour
                 if (_interselAdsLoad)
                 {
                     ShowTrue = true;
-                    _galvmenu.PauseoAdsOnOff();
                     AdsclousePanelOpen();
                     _interstitial.Show();
                 }

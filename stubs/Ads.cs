@@ -50,13 +50,16 @@ namespace GoogleMobileAds.Api
             Engine.Later(() => OnAdLoaded?.Invoke(this, EventArgs.Empty));
         }
 
-        /// <summary>Opens on the next frame and closes on the frame after.</summary>
+        /// <summary>Opens on the next frame; the viewer closes it 5 s (real time) later.</summary>
         public void Show()
         {
             Engine.Later(() =>
             {
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
-                Engine.Later(() => OnAdClosed?.Invoke(this, EventArgs.Empty));
+                float until = Time.realtimeSinceStartup + 5;
+                Action close = null;
+                close = () => { if (Time.realtimeSinceStartup < until) Engine.Later(close); else OnAdClosed?.Invoke(this, EventArgs.Empty); };
+                Engine.Later(close);
             });
         }
     }
