@@ -32,6 +32,8 @@ public class DropDaunLengSell : MonoBehaviour
         langsell = AllScore.LangSel;
 
         LangNow(langsell);  // Выбирает текущий язык на кнопке
+        // Applies the loaded language also when the slot did not change (slot 0 fires no event).
+        DRmenuSell();
 
 
         _leveldif = FindObjectOfType<LevelDifficul>();

@@ -26,8 +26,8 @@ public class HelpTextInfo : MonoBehaviour
     {
         if (text !=null)
         {
-            // This always reads the TextRU table, whatever language is selected.
-            text.text = string.Empty + TextRU.RemText[gr];
+            // Reads the table of the selected language.
+            text.text = string.Empty + Leng_select._langQestTextInfo[gr];
         }
     }
 }

@@ -31,7 +31,7 @@ public class Leng_select : MonoBehaviour
             {
                 _langSelekt = 1; AllScore.LangSel = 1;
             }
-            else if (Application.systemLanguage == SystemLanguage.Dutch)
+            else if (Application.systemLanguage == SystemLanguage.German)
             {
                 _langSelekt = 3; AllScore.LangSel = 3;
             }

@@ -2,8 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Russian table. HelpTextInfo and PredmetInfo read it directly, so it must be filled even when
-/// another language is selected.
+/// Russian table, selected by language code 1.
 /// </summary>
 public class TextRU : MonoBehaviour
 {

@@ -9,9 +9,9 @@ public class TextUS : MonoBehaviour
 
     void Awake()
     {
-        // Here slot 0 holds the same text as slot 1 instead of being empty, so a label with
-        // texNomber 0 shows "GAME  OVER".
-        RemText[0] = RemText[1] = "GAME  OVER";
+        // Slot 0 is the empty label, which texNomber 0 shows.
+        RemText[0] = string.Empty;
+        RemText[1] = "GAME  OVER";
         RemText[2] ="Level  Restart";
         RemText[3] = "New Game";
         RemText[4] = "Download the Game";

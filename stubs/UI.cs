@@ -104,7 +104,7 @@ namespace UnityEngine.UI
         public List<OptionData> options = new List<OptionData>();
         int current;
         public void AddOptions(List<string> texts) { options.AddRange(texts.Select(t => new OptionData(t))); }
-        public void ClearOptions() { options.Clear(); current = 0; }
+        public void ClearOptions() { options.Clear(); } // the value stays: a refill that sets it again fires no event
         public void RefreshShownValue() { }
         public int value
         {
