@@ -309,8 +309,7 @@ public class MenuGlav : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike MPouse, this never sets _timing to 0, so time keeps running during an ads pause. On
-    /// resume it also leaves _pauseCanvas enabled.
+    /// Unlike MPouse, this never sets _timing to 0, so time keeps running during an ads pause.
     /// </summary>
     public void ADSMPouse()
     {
@@ -340,6 +339,7 @@ public class MenuGlav : MonoBehaviour
             _timing = 1;
             AllScore.Pause = false;
             SFXMix(0);
+            _pauseCanvas.enabled = false;
             CursorOff();
             PLkmContrOn();
         }

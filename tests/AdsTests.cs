@@ -102,6 +102,7 @@ public class AdsTests
             string after = play.Run("wait 3", "show");
             Assert.DoesNotContain("Countdown", after);
             Assert.DoesNotContain("(frozen)", after);
+            Assert.DoesNotContain("[PAUSE_Convas]", after);
             Assert.Contains("health 2", after);
             Assert.False(Ads.ShowTrue);
             Assert.Equal(0, AllScore._PlayerDeadForAD);
