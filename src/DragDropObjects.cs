@@ -135,8 +135,7 @@ public class DragDropObjects : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads hit from this frame's look ray; it is only reached while that ray lands on the carried
-    /// object, since any other hit drops it first.
+    /// Moves the carried object itself, so it follows offset also while the look ray misses it.
     /// </summary>
     void UpDrop()
     {
@@ -145,7 +144,7 @@ public class DragDropObjects : MonoBehaviour
         _gr.useGravity = false;
         // The velocity is proportional to the gap, e.g. a gap of 0.1 at speedMove 20 gives 2
         // units/s, so the object eases onto offset instead of snapping there.
-        _gr.velocity = (offset.position - (hit.transform.position + hit.rigidbody.centerOfMass)) * speedMove;
+        _gr.velocity = (offset.position - (_GrabOB.transform.position + _gr.centerOfMass)) * speedMove;
     }
 
     /// <summary>

@@ -110,7 +110,7 @@ public class PlayerHide : MonoBehaviour
             _camFps.enabled = true;
             _shkhideCam.enabled = false;
             _caratuneOk = false;
-            _menu._JoystConvas.enabled = true;
+            _menu._JoystConvas.enabled = !_menu._androiOff;
             _allPnael.SetActive(true);
         }
     }

@@ -24,9 +24,9 @@ public class PredmetInfo : MonoBehaviour
     {
         if (text != null)
         {
-            // This always reads TextRU. Null slots come out as empty text because of the
-            // string.Empty concatenation.
-            text.text = string.Empty + TextRU.RemText[gr];
+            // Reads the selected language's table. Null slots come out as empty text because of
+            // the string.Empty concatenation.
+            text.text = string.Empty + Leng_select._langQestTextInfo[gr];
         }
     }
 }

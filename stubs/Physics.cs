@@ -219,6 +219,7 @@ namespace UnityEngine
                 if (body.useGravity) body.velocity += gravity * Engine.FrameTime;
                 Collider own = body.GetComponent<Collider>();
                 Vector3 move = body.velocity * Time.deltaTime;
+                bool resting = false;
                 for (int axis = 0; axis < 3; axis++)
                 {
                     Vector3 step = axis == 0 ? new Vector3(move.x, 0, 0) : axis == 1 ? new Vector3(0, move.y, 0) : new Vector3(0, 0, move.z);
@@ -232,7 +233,12 @@ namespace UnityEngine
                     foreach (Collider c in hit)
                         if (nowColliding.Add((own, c))) messages.Add((own, c, new Collision(c, body.transform.position, v)));
                     body.velocity = axis == 0 ? new Vector3(0, v.y, v.z) : axis == 1 ? new Vector3(v.x, 0, v.z) : new Vector3(v.x, v.y, 0);
+                    resting |= axis == 1 && v.y < 0;
                 }
+                // Resting on a collider, it slows by friction (the default material's 0.6).
+                Vector3 slide = new Vector3(body.velocity.x, 0, body.velocity.z);
+                float slow = 0.6f * -gravity.y * Time.deltaTime;
+                if (resting) body.velocity -= slide.magnitude <= slow ? slide : slide * (slow / slide.magnitude);
             }
             foreach ((Collider own, Collider other, Collision m) in messages)
             {
