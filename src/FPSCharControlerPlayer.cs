@@ -625,6 +625,8 @@ public class FPSCharControlerPlayer : MonoBehaviour
                 _controller.enabled = true;
             }
 
+            _fpschar.enabled = true;
+
             if (_camanim != null)
             {
                 _camanim.SetBool("Camfield", false);

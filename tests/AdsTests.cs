@@ -184,6 +184,7 @@ public class AdsTests
             string death = DieInLevelOne(play);
             Assert.Equal(!paid, death.Contains("Countdown"));
             Assert.Equal(paid, death.Contains("(FadeImag clear)")); // revived at once, without an ad
+            Assert.Equal(!paid, death.Contains("(frozen)"));
             Assert.DoesNotContain("Exception", play.Log);
         }
     }
