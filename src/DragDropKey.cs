@@ -67,11 +67,10 @@ public class DragDropKey : MonoBehaviour {
         {
             _pushbtDaun = false;
         }
-        if (LookItem)
         {
             Ray ray = new Ray(Camera.main.transform.position, Camera.main.transform.forward);
             RaycastHit hit;
-            if (Physics.Raycast(ray, out hit, _rayDistance,_mGoMask))
+            if (LookItem && Physics.Raycast(ray, out hit, _rayDistance,_mGoMask))
             {
                 Item _itemWrite = hit.collider.gameObject.GetComponent<Item>();
                 if (_itemWrite != null)
@@ -161,7 +160,7 @@ public class DragDropKey : MonoBehaviour {
             }
         else
         {
-            // Drop runs only when the ray hits nothing, and only where CantDrop allows; otherwise
+            // Drop runs only when no item is looked at, and only where CantDrop allows; otherwise
             // message 44 is shown.
             if (Input.GetKeyDown(KeyCode.F) || _PushButn.Pressed)
             {
