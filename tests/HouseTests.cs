@@ -1,6 +1,7 @@
 // The house of level 1 (jobs J18 to J23, J26, J27) as a new user runs it: new game, continue, then
 // goto / look / key E and F / SelectActive through the host.
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,8 @@ public class HouseTests
 
     static GameObject Go(string path) { return GameObject.Find(path); }
     static bool Anim(string path, string name) { return Go(path).GetComponent<Animator>().GetBool(name); }
+    /// <summary>The keys held, as `show` prints them.</summary>
+    static string Keys(string shown) { return Regex.Match(shown, "keys (.*)").Groups[1].Value.Trim(); }
     static string PartPath(GameObject part) { return "DetalZone/" + part.transform.parent.name + "/Detal"; }
 
     /// <summary>Picks a part up and drops it into the box; the box's opening is at eye level.</summary>
@@ -27,14 +30,14 @@ public class HouseTests
     public void KeysOpenTheirDoorsButtonAndLeverGiveKeysCabinetsTurnAndSlide()
     {
         Play play = Level();
-        Assert.Contains("keys 2", play.Run("goto KeyDoorKey", "key E", "show"));
+        Assert.Equal("2", Keys(play.Run("goto KeyDoorKey", "key E", "show")));
         Assert.Null(Go("KeyDoorKey"));
         play.Run("goto Door2", "key E");
         Assert.True(Anim("Door2", "OpenClose"));
 
         play.Run("goto CabinetDoor", "key E", "wait 0.5");
         Assert.Equal(0, Go("CabinetDoor").transform.eulerAngles.y, 1);
-        Assert.Contains("keys 2,3", play.Run("goto KeyButton", "key E", "show"));
+        Assert.Equal("2,3", Keys(play.Run("goto KeyButton", "key E", "show")));
         Assert.Contains("sound doorOpen (CabinetDoor)", play.Run("goto CabinetDoor", "key E", "wait 0.2", "show"));
         play.Run("wait 0.3");
         Assert.Equal(91, Go("CabinetDoor").transform.eulerAngles.y, 1);
@@ -44,7 +47,7 @@ public class HouseTests
         Assert.Equal(0.56f, Go("Drawer").transform.position.z - drawer.z, 2);
         Assert.Equal(drawer, Object.FindObjectOfType<ListenSaund>()._positionSuain);
 
-        Assert.Contains("keys 2,3,4", play.Run("goto Lever", "key E", "show"));
+        Assert.Equal("2,3,4", Keys(play.Run("goto Lever", "key E", "show")));
         Assert.True(Anim("Lever", "ActiveAnimOn"));
         Assert.DoesNotContain("Exception", play.Log);
     }
@@ -55,7 +58,7 @@ public class HouseTests
     public void LockedDoorShowsTheLockAndOpensOnlyWithItsKey(bool withKey)
     {
         Play play = Level();
-        if (withKey) Assert.Contains("keys 1", play.Run("goto DoorKey1", "key E", "wait 0.5", "show"));
+        if (withKey) Assert.Equal("1", Keys(play.Run("goto DoorKey1", "key E", "wait 0.5", "show")));
         string look = play.Run("goto LockedDoor", "wait 0.1", "show");
         Assert.Equal(!withKey, look.Contains("(Lock)"));
         Assert.Equal(withKey, look.Contains("(HandActive)"));
@@ -71,14 +74,14 @@ public class HouseTests
         Assert.Equal(0, Go("ElectricCabinet").transform.eulerAngles.y, 1);
 
         string on = play.Run("goto ElShit", "key E", "show");
-        Assert.Contains("keys 5", on);
+        Assert.Equal("5", Keys(on));
         Assert.Contains("sound switch (ElShit)", on);
         Assert.True(Anim("ElShit", "on_vkl"));
         string open = play.Run("goto ElectricCabinet", "key E", "wait 0.5", "show");
         Assert.DoesNotContain("(ElectricLock)", open);
         Assert.Equal(91, Go("ElectricCabinet").transform.eulerAngles.y, 1);
 
-        Assert.Contains("keys \n", play.Run("goto ElShit", "key E", "show").Replace("\r", ""));
+        Assert.Equal("", Keys(play.Run("goto ElShit", "key E", "show")));
         Assert.False(Anim("ElShit", "on_vkl"));
     }
 
@@ -89,19 +92,19 @@ public class HouseTests
         Assert.Contains("InfPredmetName: Valve", play.Run("goto Valve", "wait 0.1", "show"));
         string valve = play.Run("key F", "show");
         Assert.Contains("(Slot0 ValveIcon)", valve);
-        Assert.Contains("keys 6", valve);
+        Assert.Equal("6", Keys(valve));
         string puller = play.Run("goto NailPuller", "key F", "show");
         Assert.Contains("(Slot1 NailPullerIcon)", puller);
-        Assert.Contains("keys 7\n", puller.Replace("\r", ""));
+        Assert.Equal("7", Keys(puller));
 
         play.Run("goto Padlock", "key E", "wait 1");
         Assert.False(Go("Padlock").GetComponent<Collider>().enabled);
         Assert.True(Go("PadlockBody").transform.position.y < 0.5f);
 
         const string select = "call All MENU/QEST_TEXT/All_PANEL/Inventar_panel SelectActive 0";
-        Assert.Contains("keys 6\n", play.Run(select, "show").Replace("\r", ""));
-        Assert.Contains("keys \n", play.Run(select, "show").Replace("\r", ""));
-        Assert.Contains("keys 6\n", play.Run(select, "show").Replace("\r", ""));
+        Assert.Equal("6", Keys(play.Run(select, "show")));
+        Assert.Equal("", Keys(play.Run(select, "show")));
+        Assert.Equal("6", Keys(play.Run(select, "show")));
 
         string placed = play.Run("goto ValveSocket", "key E", "wait 1.5", "show");
         Assert.Contains("(Slot0 EmptySlot)", placed);
@@ -112,7 +115,7 @@ public class HouseTests
 
         string dropped = play.Run("goto ClockBox", "wait 0.1", "key F", "wait 1", "show");
         Assert.Contains("(Slot1 EmptySlot)", dropped);
-        Assert.Contains("keys \n", dropped.Replace("\r", ""));
+        Assert.Equal("", Keys(dropped));
         Assert.True(Go("NailPuller").transform.position.y < 0.5f);
         Assert.DoesNotContain("Exception", play.Log);
     }
@@ -154,6 +157,7 @@ public class HouseTests
         Assert.Contains("PartsCount: 2/2", two);
         Assert.Contains("(FadeImag dark)", two);
         Assert.Contains("scene 2 \"Final\"", play.Run("wait 2", "show"));
+        Assert.Equal(0, AllScore._leveldetaleGet);
         Assert.Contains("\"s_levelName\":2", File.ReadAllText(Path.Combine(play.DataPath, "saves", "save.sv")));
         string end = play.Run("wait 3", "show");
         Assert.Contains("[GAME_END]", end);
