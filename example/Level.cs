@@ -8,17 +8,7 @@ public static partial class Scenes
 {
     static void BuildLevel()
     {
-        Box(At("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(80, 1, 80));
-        At("SpaunPlayerPoint", null, new Vector3(0, 0.05f, -20));
-
-        GameObject level = Obj("LEVEL");
-        ZadanieEchLevelNewVar zadanie = level.AddComponent<ZadanieEchLevelNewVar>();
-        zadanie._forEsyGo = Obj("Easy", level.transform);
-        zadanie._forMidleGo = Obj("Middle", level.transform);
-        zadanie._forHardGo = Obj("Hard", level.transform);
-        zadanie._DetalOnLevel = 2;
-        zadanie._timeSpeed = 10;
-        zadanie._textID = 43;
+        GameObject level = Level(80, new Vector3(0, 0.05f, -20), 2, 43);
 
         BuildPlayerThings(level);
         BuildHouse(level);

@@ -323,20 +323,27 @@ public static partial class Scenes
         take._layerMask = (1 << Default) | (1 << DropDown) | (1 << PushLeer);
     }
 
-    // ---- the final scene: its end menu, and a last level with nothing left to collect, whose end
-    // brings the end canvas (MenuGlav.GameEnd, as no scene follows) ----
-    static void BuildFinal()
+    /// <summary>A level's floor, spawn point and controller: parts to collect, its info text, its difficulty objects.</summary>
+    static GameObject Level(float floorSize, Vector3 spawn, int parts, int textId)
     {
-        Box(At("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(20, 1, 20));
-        At("SpaunPlayerPoint", null, new Vector3(0, 0.05f, 0));
+        Box(At("Floor", null, new Vector3(0, -0.5f, 0)), new Vector3(floorSize, 1, floorSize));
+        At("SpaunPlayerPoint", null, spawn);
         GameObject level = Obj("LEVEL");
         ZadanieEchLevelNewVar zadanie = level.AddComponent<ZadanieEchLevelNewVar>();
         zadanie._forEsyGo = Obj("Easy", level.transform);
         zadanie._forMidleGo = Obj("Middle", level.transform);
         zadanie._forHardGo = Obj("Hard", level.transform);
-        zadanie._DetalOnLevel = 0;
+        zadanie._DetalOnLevel = parts;
         zadanie._timeSpeed = 10;
-        zadanie._textID = 73;
+        zadanie._textID = textId;
+        return level;
+    }
+
+    // ---- the final scene: its end menu, and a last level with nothing left to collect, whose end
+    // brings the end canvas (MenuGlav.GameEnd, as no scene follows) ----
+    static void BuildFinal()
+    {
+        Level(20, new Vector3(0, 0.05f, 0), 0, 73);
 
         GameObject root = Obj("FinalMenu");
         Canvas endMenu = Panel("EndMenu", root.transform);
