@@ -493,6 +493,8 @@ public class EnemyAI : enemHealth
 
     void Dead()
     {
+        _fpschar.DeadPlayer();
+        StartCoroutine(EnPlayerDead());
     }
 
     void GameOver()

@@ -391,7 +391,8 @@ public class EnemyFonarAI : enemHealth
 
     void Dead()
     {
-
+        _fpschar.DeadPlayer();
+        StartCoroutine(EnPlayerDead());
     }
 
     void GameOver()

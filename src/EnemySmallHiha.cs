@@ -394,6 +394,8 @@ public class EnemySmallHiha : enemHealth
     }
     void Dead()
     {
+        _fpschar.DeadPlayer();
+        StartCoroutine(EnPlayerDead());
     }
 
     /// <summary>

@@ -28,8 +28,8 @@ public class LocalSpounEnemy : MonoBehaviour
 
     void Update()
     {
-        // _spounready stays true from the death until EnemySpounNight runs, so only one spawn is
-        // queued while it is pending.
+        // _spounready stays true from the death until the player is up again, so only one spawn is
+        // queued for each death.
         if (FPSCharControlerPlayer._playerdead && !_spounready)
         {
             _spounready = true;
@@ -39,6 +39,7 @@ public class LocalSpounEnemy : MonoBehaviour
                 Invoke("EnemySpounNight", 2f);
             }
         }
+        else if (!FPSCharControlerPlayer._playerdead) _spounready = false;
         _PPG = _spounready;
     }
     void EnemySpounNight()
@@ -46,7 +47,6 @@ public class LocalSpounEnemy : MonoBehaviour
         int en = _spEnemyPoint.Length;
         _spEnemBool = new bool[en];
         tm = 0;
-        _spounready = false; 
         // Runs within one frame, retrying used points until _enemColl distinct ones are found.
         // Callers keep _enemColl at or below the point count.
         while (tm<_enemColl )

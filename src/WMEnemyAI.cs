@@ -314,6 +314,8 @@ public class WMEnemyAI : enemHealth
 
     void Dead()
     {
+        _fpschar.DeadPlayer();
+        StartCoroutine(EnPlayerDead());
     }
 
     void GameOver()
