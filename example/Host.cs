@@ -238,8 +238,10 @@ public class Host
             w.WriteLine("[" + canvas.name + "]");
             Describe(canvas.transform, w);
         }
+        Camera ears = Camera.main;
         foreach (AudioSource source in Object.FindObjectsOfType<AudioSource>())
-            foreach (AudioClip clip in source.Sounding()) w.WriteLine("sound " + clip.name + " (" + source.name + ")");
+            if (ears == null || Vector3.Distance(ears.transform.position, source.transform.position) <= source.maxDistance)
+                foreach (AudioClip clip in source.Sounding()) w.WriteLine("sound " + clip.name + " (" + source.name + ")");
         return w.ToString();
     }
 
