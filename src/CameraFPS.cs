@@ -24,6 +24,7 @@ public class CameraFPS : MonoBehaviour {
     void Start () {
 
         _androidOFF = FindObjectOfType<MenuGlav>()._androiOff;
+        _invetmouse = AllScore._moseInvers;
 
         cam = Camera.main;
         Camera.main.fieldOfView = 60;

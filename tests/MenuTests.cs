@@ -145,6 +145,10 @@ public class MenuTests
         Assert.False(fps._crouchplayer);
         play.Run("release LeftControl", "hold C");
         Assert.True(fps._crouchplayer);
+
+        play.Run("call All MENU ExitGame");
+        new Play(dataPath: play.DataPath);
+        Assert.True(CameraFPS._invetmouse); // the saved invert reaches the camera at the next start
     }
 
     [Fact]
