@@ -13,8 +13,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) && v is float f ? f : 0; }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; }
     }
 
@@ -31,8 +29,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1, maxDistance = 500;
-        public bool loop, mute, playOnAwake = true;
+        public float volume = 1, maxDistance = 500;
+        public bool loop;
         float until = -1;
         readonly List<KeyValuePair<AudioClip, float>> shots = new List<KeyValuePair<AudioClip, float>>();
 
@@ -63,17 +61,12 @@ namespace UnityEngine
         }
     }
 
-    public class Light : Behaviour
-    {
-        public float intensity = 1, range = 10;
-        public Color color = Color.white;
-    }
+    public class Light : Behaviour { }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public class Renderer : Component
@@ -85,7 +78,6 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text = "";
-        public Color color = Color.white;
     }
 
     public class Sprite : Object { }

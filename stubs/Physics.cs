@@ -79,28 +79,21 @@ namespace UnityEngine
             }
             velocity = Time.deltaTime > 0 ? (transform.position - start) / Time.deltaTime : Vector3.zero;
             foreach (Collider c in hits)
-                Engine.SendToObject(gameObject, "OnControllerColliderHit", new ControllerColliderHit(this, c, motion));
+                Engine.SendToObject(gameObject, "OnControllerColliderHit", new ControllerColliderHit(c));
         }
         static float Get(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
     }
 
     public class ControllerColliderHit
     {
-        internal ControllerColliderHit(CharacterController controller, Collider collider, Vector3 moveDirection)
+        internal ControllerColliderHit(Collider collider)
         {
-            this.controller = controller; this.collider = collider; this.moveDirection = moveDirection.normalized;
-            point = collider.bounds.center;
+            this.collider = collider;
         }
-        public CharacterController controller { get; }
         public Collider collider { get; }
-        public Vector3 moveDirection { get; }
-        public Vector3 point { get; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
+    public enum ForceMode { Force, Impulse }
 
     public class Rigidbody : Component
     {
@@ -108,7 +101,6 @@ namespace UnityEngine
         public float mass = 1, drag, angularDrag = 0.05f;
         public bool useGravity = true, isKinematic, freezeRotation;
         public Vector3 centerOfMass = Vector3.zero;
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode)
         {
@@ -118,30 +110,23 @@ namespace UnityEngine
 
     public struct ContactPoint
     {
-        public Vector3 point, normal;
+        public Vector3 point;
     }
 
     public class Collision
     {
-        internal Collision(Collider collider, Vector3 point, Vector3 relativeVelocity)
+        internal Collision(Collider collider, Vector3 point)
         {
-            this.collider = collider; this.relativeVelocity = relativeVelocity;
+            this.collider = collider;
             contacts = new[] { new ContactPoint { point = point } };
         }
         public Collider collider { get; }
         public ContactPoint[] contacts { get; }
-        public Vector3 relativeVelocity { get; }
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Transform transform { get { return collider == null ? null : collider.transform; } }
         public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
     }
@@ -165,12 +150,7 @@ namespace UnityEngine
             return All().Where(c => c != self && !c.isTrigger && !Related(c, self) && c.bounds.Intersects(me)).ToList();
         }
 
-        public static bool Raycast(Vector3 origin, Vector3 direction) { return Raycast(new Ray(origin, direction), out _, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(new Ray(origin, direction), out _, maxDistance, DefaultRaycastLayers); }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out _, maxDistance, layerMask); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, DefaultRaycastLayers); }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers); }
 
         /// <summary>The nearest enabled collider within the distance and mask; one the ray starts inside is skipped.</summary>
@@ -184,7 +164,7 @@ namespace UnityEngine
                 Bounds b = c.bounds;
                 if (b.Contains(ray.origin) || !Enter(ray, b, out float t) || t > best) continue;
                 best = t;
-                hitInfo = new RaycastHit { collider = c, distance = t, point = ray.GetPoint(t), normal = -ray.direction };
+                hitInfo = new RaycastHit { collider = c };
             }
             return hitInfo.collider != null;
         }
@@ -231,7 +211,7 @@ namespace UnityEngine
                     body.transform.position -= step;
                     Vector3 v = body.velocity;
                     foreach (Collider c in hit)
-                        if (nowColliding.Add((own, c))) messages.Add((own, c, new Collision(c, body.transform.position, v)));
+                        if (nowColliding.Add((own, c))) messages.Add((own, c, new Collision(c, body.transform.position)));
                     body.velocity = axis == 0 ? new Vector3(0, v.y, v.z) : axis == 1 ? new Vector3(v.x, 0, v.z) : new Vector3(v.x, v.y, 0);
                     resting |= axis == 1 && v.y < 0;
                 }
@@ -244,7 +224,7 @@ namespace UnityEngine
             {
                 string name = colliding.Contains((own, other)) ? "OnCollisionStay" : "OnCollisionEnter";
                 Engine.SendToObject(own.gameObject, name, m);
-                Engine.SendToObject(other.gameObject, name, new Collision(own, m.contacts[0].point, -m.relativeVelocity));
+                Engine.SendToObject(other.gameObject, name, new Collision(own, m.contacts[0].point));
             }
             colliding = nowColliding;
 
@@ -294,16 +274,15 @@ namespace UnityEngine.AI
     /// <summary>Walks straight to its destination at its speed, facing where it goes.</summary>
     public class NavMeshAgent : Behaviour
     {
-        public float speed = 3.5f, stoppingDistance, angularSpeed = 120, acceleration = 8;
+        public float speed = 3.5f, stoppingDistance;
         public int avoidancePriority = 50;
         public bool isStopped;
         public bool hasPath { get; private set; }
         public Vector3 velocity { get; set; }
-        public Vector3 destination { get { return target; } set { SetDestination(value); } }
+        public Vector3 destination { get { return target; } }
         Vector3 target;
 
         public bool SetDestination(Vector3 target) { this.target = target; hasPath = true; return true; }
-        public void ResetPath() { hasPath = false; }
         public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0; } }
 
         internal void Step()

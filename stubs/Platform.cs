@@ -19,8 +19,6 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
         public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
-        public static float fixedDeltaTime { get { return Engine.FrameTime; } }
-        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
         internal static void Advance() { time += deltaTime; realtimeSinceStartup += Engine.FrameTime; frameCount++; }
         internal static void Reset() { timeScale = 1; time = realtimeSinceStartup = 0; frameCount = 0; }
     }
@@ -56,7 +54,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0; }
     }
 
-    public enum CursorLockMode { None, Locked, Confined }
+    public enum CursorLockMode { None, Locked }
     public static class Cursor
     {
         public static bool visible = true;
@@ -108,13 +106,10 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Write(message?.ToString()); }
-        public static void LogWarning(object message) { Write(message?.ToString()); }
-        public static void LogError(object message) { Write(message?.ToString()); }
         public static void LogException(Exception exception) { Write(exception.ToString()); }
         public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         static void Write(string text)
         {
             Directory.CreateDirectory(Application.persistentDataPath);
@@ -190,7 +185,6 @@ namespace UnityEngine
         public bool isDone { get { return request.IsCompleted; } }
         public override bool keepWaiting { get { return !isDone; } }
         public string error { get { return request.IsCompleted && !request.IsCompletedSuccessfully ? request.Exception?.GetBaseException().Message ?? "cancelled" : null; } }
-        public string text { get { return request.IsCompletedSuccessfully ? request.Result : ""; } }
     }
 }
 

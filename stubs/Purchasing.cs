@@ -14,10 +14,10 @@ namespace UnityEngine.Purchasing
     using System.Collections.Generic;
     using UnityEngine.Purchasing.Extension;
 
-    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum ProductType { NonConsumable }
     public enum InitializationFailureReason { PurchasingUnavailable }
     public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum PurchaseProcessingResult { Complete }
 
     public class ProductDefinition
     {
@@ -56,7 +56,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
-        void InitiatePurchase(string productId);
     }
 
     public interface IStoreListener
@@ -110,8 +109,6 @@ namespace UnityEngine.Purchasing
             this.listener = listener;
             this.products = products;
         }
-
-        public void InitiatePurchase(string productId) { InitiatePurchase(products.WithID(productId)); }
 
         public void InitiatePurchase(Product product)
         {

@@ -20,8 +20,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction l in listeners.ToList()) l(); }
     }
 
@@ -29,8 +27,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> l in listeners.ToList()) l(arg0); }
     }
 }
@@ -70,7 +66,7 @@ namespace UnityEngine.UI
         public SliderEvent onValueChanged = new SliderEvent();
         float current, max = 1;
         public float minValue;
-        public float maxValue { get { return max; } set { max = value; this.value = Mathf.Clamp(current, minValue, max); } }
+        public float maxValue { set { max = value; this.value = Mathf.Clamp(current, minValue, max); } }
         public float value
         {
             get { return current; }
@@ -105,7 +101,6 @@ namespace UnityEngine.UI
         int current;
         public void AddOptions(List<string> texts) { options.AddRange(texts.Select(t => new OptionData(t))); }
         public void ClearOptions() { options.Clear(); } // the value stays: a refill that sets it again fires no event
-        public void RefreshShownValue() { }
         public int value
         {
             get { return current; }
