@@ -1,4 +1,4 @@
-// The level's the house: keys, doors, cabinets, lock and switch, inventory items, clock parts and box, portal, events, lamps.
+// The level's house: keys, doors, cabinets, lock and switch, inventory items, clock parts and box, portal, events, lamps.
 // Rows along z, 4 m apart along x: keys, doors, cabinets, button, lever and save zone (z -6); the
 // shelf, inventory items, valve socket, gate and padlock (z 0); the switch, electric cabinet, parts
 // box, radio and bookshelf (z 6); the parts' zone and the portal (z 12); the vase and ambience (z 18);

@@ -1,4 +1,4 @@
-// The level's the player's things: ladder, wardrobe, crate, health pickups, flashlight, fall.
+// The player's things in the level: ladder, wardrobe, crate, health pickups, flashlight, fall.
 // They stand at x -34..-23, from the tower (z -20) north to the flashlight (z 32); the floor's
 // west edge (x -40) is the drop into nothing.
 using UnityEngine;
