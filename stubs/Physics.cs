@@ -54,7 +54,7 @@ namespace UnityEngine
         public Vector3 velocity { get; private set; }
         public override Bounds bounds { get { return new Bounds(transform.position + center, new Vector3(2 * radius, height, 2 * radius)); } }
 
-        /// <summary>Moves axis by axis and stops at non-trigger colliders; landing on one sets isGrounded.</summary>
+        /// <summary>Moves axis by axis and stops at the non-trigger colliders a step runs into (one it already overlaps lets it walk out); landing on one sets isGrounded.</summary>
         public void Move(Vector3 motion)
         {
             if (!enabled) return;
@@ -66,8 +66,9 @@ namespace UnityEngine
                 float d = axis == 0 ? motion.x : axis == 1 ? motion.y : motion.z;
                 if (d == 0) continue;
                 Vector3 step = axis == 0 ? new Vector3(d, 0, 0) : axis == 1 ? new Vector3(0, d, 0) : new Vector3(0, 0, d);
+                IEnumerable<Collider> inside = Physics.Blocking(this);
                 transform.position += step;
-                foreach (Collider c in Physics.Blocking(this))
+                foreach (Collider c in Physics.Blocking(this).Except(inside))
                 {
                     Bounds me = bounds, it = c.bounds;
                     float back = d > 0 ? Get(me.max, axis) - Get(it.min, axis) : Get(me.min, axis) - Get(it.max, axis);
@@ -292,7 +293,8 @@ namespace UnityEngine.AI
             Vector3 to = target - transform.position;
             float left = to.magnitude - stoppingDistance;
             if (left <= 0) return;
-            Vector3 move = to.normalized * Mathf.Min(speed * Time.deltaTime, left);
+            // The last step ends a little within the stopping distance, as the scripts' `<=` arrival tests need.
+            Vector3 move = speed * Time.deltaTime < left ? to.normalized * speed * Time.deltaTime : to - to.normalized * stoppingDistance * 0.99f;
             transform.position += move;
             velocity = move / Time.deltaTime;
             Vector3 flat = new Vector3(move.x, 0, move.z);

@@ -176,7 +176,16 @@ public class EnemyTests
         play.Run("look " + name, "key Mouse1");
         Assert.True((bool)enemy._fonaricHelth);
         Assert.False(Player.GetComponent<Fonarik>()._fonarik_light);
-        play.Run(System.FormattableString.Invariant($"wait {seconds - 0.5f}"));
+        // Frozen it stays; in flight the Hiha keeps running from point to point (it stalled on arriving).
+        Vector3 was = go.transform.position;
+        int samples = (int)((seconds - 0.5f) * 10), still = 0;
+        for (int i = 0; i < samples; i++)
+        {
+            play.Run("wait 0.1");
+            if (Vector3.Distance(was, go.transform.position) < 0.05f) still++;
+            was = go.transform.position;
+        }
+        Assert.InRange(still, speed == 0 ? samples : 0, speed == 0 ? samples : 1);
         Assert.True((bool)enemy._fonaricHelth);
         Assert.Equal(speed, go.GetComponent<NavMeshAgent>().speed);
         play.Run("wait 1");

@@ -307,12 +307,13 @@ public class PlayerTests
     public void StandingUpNeedsRoomAbove()
     {
         Play play = Level();
-        play.Run("set All MENU/HELPconvas/CrouchCtrl true", "goto Table", "hold C", "axis Vertical 1", "wait 0.3", "axis Vertical 0");
+        play.Run("set All MENU/HELPconvas/CrouchCtrl true", "goto Crate", "goto Table", "hold C", "axis Vertical 1", "wait 0.3", "axis Vertical 0");
         Assert.InRange(At.x, -24.5f, -23.5f);
         play.Run("release C", "wait 0.5");
         Assert.True(Fps.ssit);
         play.Run("axis Vertical 1", "wait 0.5", "axis Vertical 0", "wait 0.5");
         Assert.False(Fps.ssit);
+        Assert.True(At.x > -23, "walked out on the far side of the table");
         Assert.Equal(2f, Player.GetComponent<CharacterController>().height);
     }
 
