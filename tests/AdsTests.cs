@@ -137,18 +137,21 @@ public class AdsTests
     }
 
     [Fact]
-    public void EachRewardedVideoGivesOneHealthThoughItsHandlersAddUpWithEveryRequest()
+    public void EachRewardedVideoGivesOneHealthAndLeavesTheGameRunning()
     {
         using (new Net(true))
         {
             Play play = Start(true);
+            play.Run("call All MENU StartNEWGame", "wait 3", "call All MENU ContinNewGame", "wait 3");
             for (int video = 1; video <= 3; video++)
             {
                 AllScore.CurentPlayerHelth = 1;
                 play.Run("call All MENU GetLifeAptechkaOnMenu", "call All MENU ShowRevordVideo");
                 Until(play, () => !Ads.ShowTrue && Ads._revVideoLoad && Ads.TESTIntenet != 0);
-                play.Run("wait 0.5");
+                string after = play.Run("wait 0.5", "show");
                 Assert.Equal(2, AllScore.CurentPlayerHelth);
+                Assert.DoesNotContain("(frozen)", after);
+                Assert.DoesNotContain("[PAUSE_Convas]", after);
             }
             Assert.DoesNotContain("Exception", play.Log);
         }
