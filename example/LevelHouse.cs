@@ -63,15 +63,18 @@ public static partial class Scenes
         key1.KeyIndex = 1;
         GameObject lockedDoor = Solid("LockedDoor", new Vector3(-12, 1, -6), new Vector3(1, 2, 0.2f));
         lockedDoor.AddComponent<Animator>();
-        NewItem(lockedDoor, ChouseMove._Moved, open, close).ZamokIndex = 1;
+        Item lockedItem = NewItem(lockedDoor, ChouseMove._Moved, open, close);
+        lockedItem.ZamokIndex = 1;
+        lockedItem.TextHelp = 18;
 
+        // Door2 holds the KeyDoor of its key, which lies apart from it.
         GameObject keyDoorKey = Solid("KeyDoorKey", new Vector3(-8, 0.1f, -6), new Vector3(0.3f, 0.2f, 0.3f));
-        KeyDoor keyDoor = keyDoorKey.AddComponent<KeyDoor>();
+        GameObject door2 = Solid("Door2", new Vector3(-4, 1, -6), new Vector3(1, 2, 0.2f));
+        KeyDoor keyDoor = door2.AddComponent<KeyDoor>();
         keyDoor.keyIndex = 2;
         keyDoor._MaxDistance = 2.5f;
         keyDoor.KeyObj = keyDoorKey;
         keyDoor._handActPictures = Local("HandPicture", keyDoorKey.transform, new Vector3(0, 0.3f, 0));
-        GameObject door2 = Solid("Door2", new Vector3(-4, 1, -6), new Vector3(1, 2, 0.2f));
         door2.AddComponent<Animator>();
         DverOpen1 dver = door2.AddComponent<DverOpen1>();
         dver.ZamokIndex = 2;

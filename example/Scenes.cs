@@ -121,6 +121,7 @@ public static partial class Scenes
         Label("Timer_Text", hud);
         Label("QText", hud);
         Label("Text_Info", hud).gameObject.AddComponent<PredmetInfo>();
+        Label("Text_Help", hud).gameObject.AddComponent<HelpTextInfo>();
         Label("Hour", hud).gameObject.AddComponent<LevelScoreTime>();
         Label("InfPredmetName", Obj("InfPredmetNamePanel", hud).transform);
         GameObject inventory = Obj("Inventar_panel", hud);
@@ -306,7 +307,7 @@ public static partial class Scenes
         light.AddComponent<Light>();
         Fonarik fonarik = player.AddComponent<Fonarik>();
         fonarik._fonarik = light;
-        fonarik._lyerMask = ~0;
+        fonarik._lyerMask = Physics.DefaultRaycastLayers;
 
         GameObject keyOffset = Local("KeyOffset", camera.transform, new Vector3(0.3f, -0.3f, 0.5f));
         DragDropKey dropKey = player.AddComponent<DragDropKey>();

@@ -62,6 +62,6 @@ public class AllScore : MonoBehaviour
         _leveldetaleGet = 0;
         // Replaces the zero set just above with the checkpoint's count.
         _leveldetaleGet = _detalSave;
-        InventDoorKeys.keys = KeySave;
+        InventDoorKeys.keys = (bool[])KeySave.Clone();
     }
 }

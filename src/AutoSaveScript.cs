@@ -46,7 +46,7 @@ public class AutoSaveScript : MonoBehaviour
                 {
                     AllScore._playerSavesPosition = _savePoint.position;
                     AllScore._detalSave = AllScore._leveldetaleGet;
-                    AllScore.KeySave = InventDoorKeys.keys;
+                    AllScore.KeySave = (bool[])InventDoorKeys.keys.Clone();
                 }
                 else
                 {

@@ -98,7 +98,7 @@ public class DverOpen1 : MonoBehaviour
     }
     void doorOpnClose()
     {
-        if (doorActiv)
+        if (doorActiv && distansOk)
         {
             if (Input.GetKeyDown(KeyCode.E))
             {

@@ -93,7 +93,7 @@ public class Fonarik : MonoBehaviour
             Debug.DrawRay(Camera.main.transform.position, Camera.main.transform.forward * lineR);
             // The ray reaches lineR units; Ray normalises its direction so the multiplier has no
             // effect there.
-            if (Physics.Raycast(ray, out shootHit, lineR))
+            if (Physics.Raycast(ray, out shootHit, lineR, _lyerMask))
             {
 
                 // Only colliders tagged Enemy or EnemLocal are hurt, and only if they carry

@@ -182,8 +182,8 @@ public class Item : MonoBehaviour
                     doorActiv = false;
                 }
             }
-            // Hides the locked hint as soon as E is released or the button is let go.
-            if (Input.GetKeyUp(KeyCode.E)|| !_fixbuton.Pressed)
+            // Hides the locked hint as soon as E is released, or on touch the button is let go.
+            if (_glavmenu._androiOff ? Input.GetKeyUp(KeyCode.E) : !_fixbuton.Pressed)
             {
                 ActivHand._BoolZamokEL = false;
             }
@@ -199,8 +199,13 @@ public class Item : MonoBehaviour
         ActivHand._BoolHActive = true;
         AudioSource _source = GetComponent<AudioSource>();
 
-        if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed)
+        if (!_fixbuton.Pressed)
         {
+            _pushbt = false;
+        }
+        if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed && !_pushbt)
+        {
+            _pushbt = true;
             if (!elShitokActiv)
             {
                 _anim.SetBool("on_vkl", true);
@@ -232,6 +237,7 @@ public class Item : MonoBehaviour
         {
             if (!_pushbt)
             {                
+                _pushbt = true;
                 // Clears the lock to slot 0, which is always true, so the door needs no key from
                 // then on.
                 ZamokIndex = 0;
@@ -251,6 +257,7 @@ public class Item : MonoBehaviour
         {
             if (!_pushbt)
             {
+                _pushbt = true;
                 AudioOn();
                 ActivHand._BoolHActive = false;
                 InventDoorKeys.keys[KeyIndex] = true;           
@@ -280,8 +287,13 @@ public class Item : MonoBehaviour
     public void HelthPlass()
     {
         ActivHand._BoolHActive = true;
-        if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed)
+        if (!_fixbuton.Pressed)
+        {
+            _pushbt = false;
+        }
+        if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed && !_pushbt)
         {           
+            _pushbt = true;
             // Health is capped at 3 here; at full health the info panel shows and clip 1 plays
             // instead.
             if (AllScore.CurentPlayerHelth < 3)
@@ -411,6 +423,7 @@ public class Item : MonoBehaviour
         {
             if (!_pushbt)
             {
+                _pushbt = true;
                 if (_event != null)
                 {
                     _event.Invoke();
@@ -447,8 +460,11 @@ public class Item : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed && !_pushbt)
             {
                 _pushbt = true;
-                _meshrend = _transperentObj.GetComponent<MeshRenderer>();
-                _meshrend.enabled = false;
+                if (_transperentObj != null)
+                {
+                    _meshrend = _transperentObj.GetComponent<MeshRenderer>();
+                    _meshrend.enabled = false;
+                }
                 _zamenaObg.SetActive(true);
                 DragDropKey _dgrdrp = GameObject.FindGameObjectWithTag("Player").GetComponent<DragDropKey>();          
                 _dgrdrp.DellObg();

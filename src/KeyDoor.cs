@@ -42,10 +42,14 @@ public class KeyDoor : MonoBehaviour
                 }
                 else
                 {
-                    // If the ray hits nothing, KeyActiv keeps its last value.
                     KeyActiv = false;
                     _handActPictures.SetActive(false);
                 }
+            }
+            else
+            {
+                KeyActiv = false;
+                _handActPictures.SetActive(false);
             }
         }
         else
@@ -65,8 +69,10 @@ public class KeyDoor : MonoBehaviour
             {
                 InventDoorKeys.keys[keyIndex] = true;
 
-                // After this, KeyObj is destroyed and the distance check in Update throws.
+                // KeyObj is destroyed, so this pickup is done and Update stops reading it.
                 Destroy(KeyObj.gameObject);                
+                _handActPictures.SetActive(false);
+                enabled = false;
             }
         }
     }   

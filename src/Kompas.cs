@@ -33,9 +33,10 @@ public class Kompas : MonoBehaviour
         
         _KeyN = GameObject.FindGameObjectsWithTag("KeyNight");
 
-        // With no targets left, the icon keeps its last colour.
+        // With no targets left, the icon is hidden.
         if (_KeyN == null || _KeyN.Length == 0)
         {
+            _imag.color = new Color(1, 1, 1, 0);
             return;
         }       
 

@@ -25,6 +25,11 @@ public class PushObj : MonoBehaviour {
         if (_pushOk && hit.collider.tag == "Push")
         {
      
+            // A crate bumped while pushing another takes over; the other gets its mass back.
+            if (_rigBody != null && _rigBody != hit.collider.attachedRigidbody)
+            {
+                _rigBody.mass = 1;
+            }
             _rigBody = hit.collider.attachedRigidbody;
             // Mass is lowered while pushing so the small force moves the crate; Deactive restores
             // it to 1.

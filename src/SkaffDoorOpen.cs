@@ -228,10 +228,10 @@ public class SkaffDoorOpen : MonoBehaviour
             }
             else
             {
-               StopCoroutine("Openjshik");
+               StopCoroutine(_opennow ? "Openjshik" : "Closejshik");
                 _caratuneStop = true;
               
-                _open = true;
+                _open = _opennow;
             }       
       }
 
@@ -244,6 +244,7 @@ public class SkaffDoorOpen : MonoBehaviour
 
     IEnumerator Openjshik()
     {
+        _opennow = true;
         _asurs.PlayOneShot(_audioClip[0]);
         _listner.ChangPosition(transform.position,_distansSaund);
         while (i < _positionLeght)
@@ -267,6 +268,7 @@ public class SkaffDoorOpen : MonoBehaviour
 
     IEnumerator Closejshik()
     {
+        _opennow = false;
         _asurs.PlayOneShot(_audioClip[1]);
         _listner.ChangPosition(transform.position, _distansSaund);
         while (i > 0f)
@@ -346,7 +348,10 @@ public class SkaffDoorOpen : MonoBehaviour
         }
         if(_clnot == false)
         {
-            _asurs.PlayOneShot(_audioClip[0]);
+            if (_asurs != null)
+            {
+                _asurs.PlayOneShot(_audioClip[0]);
+            }
         while (i > 0f)
         {
             i -= 1f * _speed;

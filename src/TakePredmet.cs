@@ -28,6 +28,7 @@ public class TakePredmet : MonoBehaviour
 
       textinfo= GameObject.Find("Text_Info");
       _predinf = textinfo.GetComponent<PredmetInfo>();
+      _helptextinfo = FindObjectOfType<HelpTextInfo>();
       
         _dropkay = FindObjectOfType<DragDropKey>();
         _dragdropObg = FindObjectOfType<DragDropObjects>();
@@ -53,6 +54,8 @@ public class TakePredmet : MonoBehaviour
                 _shkafdoor= hit.collider.GetComponent<SkaffDoorOpen>();
                 _shkafdoor.enabled = true;
                 ActivHand._BoolFKey = false;
+                textinfo.SetActive(false);
+                _dropkay.LookItem = false;
                 _shkafdoor.Reaction();
 
 

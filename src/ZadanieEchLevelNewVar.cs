@@ -168,7 +168,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         // point.
         AllScore._playerSavesPosition = _player.position;
         AllScore._detalSave = AllScore._leveldetaleGet;
-        AllScore.KeySave = InventDoorKeys.keys;
+        AllScore.KeySave = (bool[])InventDoorKeys.keys.Clone();
 
 
         _startCecundum = true;

@@ -54,19 +54,23 @@ namespace UnityEngine
         }
     }
 
+    public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
+
     public sealed class GameObject : Object
     {
         internal readonly List<Component> _components = new List<Component>();
         internal bool _active = true, _keep, _prefab;
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public Transform transform { get; }
+        readonly Transform _transform;
+        /// <summary>Read on a destroyed object it throws, as Unity's MissingReferenceException.</summary>
+        public Transform transform { get { if (_destroyed) throw new MissingReferenceException(name + " has been destroyed"); return _transform; } }
 
         public GameObject(string name)
         {
             this.name = name;
-            transform = new Transform();
-            Attach(transform);
+            _transform = new Transform();
+            Attach(_transform);
             Engine.Objects.Add(this);
         }
 

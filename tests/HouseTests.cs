@@ -7,9 +7,9 @@ using Xunit;
 
 public class HouseTests
 {
-    static Play Level()
+    static Play Level(bool touch = false)
     {
-        Play play = new Play();
+        Play play = new Play(touch);
         play.Run("call All MENU StartNEWGame", "wait 3", "call All MENU ContinNewGame", "wait 3");
         return play;
     }
@@ -49,7 +49,39 @@ public class HouseTests
 
         Assert.Equal("2,3,4", Keys(play.Run("goto Lever", "key E", "show")));
         Assert.True(Anim("Lever", "ActiveAnimOn"));
+
+        // A cabinet door with no AudioSource opens and closes all the same.
+        GameObject silent = Scenes.At("SilentDoor", null, new Vector3(0, 1, -12));
+        Scenes.Box(silent, new Vector3(0.8f, 1.6f, 0.1f));
+        silent.AddComponent<SkaffDoorOpen>()._door = true;
+        play.Run("goto SilentDoor", "key E", "wait 0.5");
+        Assert.Equal(91, silent.transform.eulerAngles.y, 1);
+        play.Run("key E", "wait 0.5");
+        Assert.Equal(0, silent.transform.eulerAngles.y, 1);
         Assert.DoesNotContain("Exception", play.Log);
+    }
+
+    [Fact]
+    public void AHeldTakeButtonActsOnceOnADoorASwitchAnEventAndAHealthItem()
+    {
+        Play play = Level(touch: true);
+        string[] hold = { "touch Hand_Take", "wait 0.3", "untouch Hand_Take" };
+        play.Run("goto DoorKey1");
+        play.Run(hold);
+        play.Run("goto LockedDoor");
+        play.Run(hold);
+        Assert.True(Anim("LockedDoor", "OpenClose"));
+        play.Run("goto ElShit");
+        play.Run(hold);
+        Assert.Equal("1,5", Keys(play.Show()));
+        Assert.True(Anim("ElShit", "on_vkl"));
+        play.Run("goto Radio");
+        play.Run(hold);
+        Assert.Single(Regex.Matches(play.Show(), "sound radioSong"));
+        AllScore.CurentPlayerHelth = 1;
+        play.Run("goto HealthItem");
+        play.Run(hold);
+        Assert.Equal(2, AllScore.CurentPlayerHelth);
     }
 
     [Theory]
@@ -60,6 +92,7 @@ public class HouseTests
         Play play = Level();
         if (withKey) Assert.Equal("1", Keys(play.Run("goto DoorKey1", "key E", "wait 0.5", "show")));
         string look = play.Run("goto LockedDoor", "wait 0.1", "show");
+        Assert.Contains("Text_Help: Need A Key!", look);
         Assert.Equal(!withKey, look.Contains("(Lock)"));
         Assert.Equal(withKey, look.Contains("(HandActive)"));
         Assert.Equal(withKey, play.Run("key E", "show").Contains("sound doorOpen (LockedDoor)"));
@@ -210,13 +243,21 @@ public class HouseTests
     public void SaveZoneAndCheckpointSaveThePlayer()
     {
         Play play = Level();
-        play.Run("goto SaveZone", "key E");
+        play.Run("goto DoorKey1", "key E", "goto SaveZone", "key E");
         Assert.True(Vector3.Distance(GameObject.FindGameObjectWithTag("Player").transform.position, AllScore._playerSavesPosition) < 0.01f);
 
         Assert.Contains("InfKeyText: Game Saved", play.Run("goto Checkpoint", "wait 0.1", "show"));
         Assert.True(Vector3.Distance(new Vector3(-15, 0.05f, 26), AllScore._playerSavesPosition) < 0.01f);
         Assert.DoesNotContain("Game Saved", play.Run("wait 3.5", "show"));
         Assert.Null(Go("Checkpoint"));
+
+        // A restart from the checkpoint gives back the keys held there, each time.
+        play.Run("goto KeyDoorKey", "key E");
+        AllScore.LevelSaveResset();
+        Assert.Equal("1", Keys(play.Show()));
+        play.Run("goto KeyButton", "key E");
+        AllScore.LevelSaveResset();
+        Assert.Equal("1", Keys(play.Show()));
     }
 
     [Fact]
