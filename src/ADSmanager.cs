@@ -265,6 +265,12 @@ public class ADSmanager : MonoBehaviour
     }
     public void AdsInsatialClousePanelclose()
     {
+        // Runs once per shown ad: leaving the app through the ad closes it first, its close event
+        // comes later.
+        if (!ShowTrue)
+        {
+            return;
+        }
         // Stops the countdown so it cannot hide the panel later on its own.
         StopCoroutine(_waiteClosePanel);
         _adsPanelclouse.SetActive(false);
@@ -277,6 +283,10 @@ public class ADSmanager : MonoBehaviour
 
     void RevVideoClose()
     {
+        if (!ShowTrue)
+        {
+            return;
+        }
 
         StopCoroutine(_waiteClosePanel);
         _adsPanelclouse.SetActive(false);
@@ -318,6 +328,11 @@ public class ADSmanager : MonoBehaviour
         // Stays false until OnAdLoaded fires for the new instance.
         _interselAdsLoad = false;
         string Instatial = InstatialAndroidID;
+        // The previous ad is released before it is replaced.
+        if (_interstitial != null)
+        {
+            _interstitial.Destroy();
+        }
         _interstitial = new InterstitialAd(Instatial);
 
         AdRequest request = new AdRequest.Builder().Build();

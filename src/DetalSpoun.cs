@@ -89,7 +89,8 @@ public class DetalSpoun : MonoBehaviour
         _sppointacup = new bool[_ksp];
         int tm = 0;
 
-        while (tm < _amtDetale)
+        // Never more parts than points, also when Start skipped the cap in SpreadDetale.
+        while (tm < _amtDetale && tm < _ksp)
         {
             int indespoun = UnityEngine.Random.Range(0, _detalSpounPoint.Length);
 

@@ -230,6 +230,7 @@ public class EnemyAI : enemHealth
 
         if (ok == false && _Playeractiv == false)
         {
+            _tagr = 0;
             timelost = true;
            _waypointActive = true;
             
@@ -282,7 +283,7 @@ public class EnemyAI : enemHealth
             {
                 // Arriving within 2 units of the heard point ends listening and hands control back
                 // to patrol.
-                if (_enemylisten == true && navagent.remainingDistance <= 2f)
+                if (_enemylisten == true && !navagent.pathPending && navagent.remainingDistance <= 2f)
                 {
                     _enemylisten = false;
                 }

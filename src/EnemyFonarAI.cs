@@ -215,6 +215,7 @@ public class EnemyFonarAI : enemHealth
 
         if (ok == false && _Playeractiv == false)
         {
+            _tagr = 0;
             timelost = true;
             _waypointActive = true;                     
         }

@@ -294,9 +294,9 @@ public class EnemySmallHiha : enemHealth
             if (_enemylisten) { AuMonstTolk(0, 10, 0.6f); navagent.speed = _navspeed; navagent.SetDestination(_target); if (navagent.velocity.magnitude > 1.5f) { anim.SetFloat("Forward", 0.5f); } else { anim.SetFloat("Forward", 0.25f); } }
             if (navagent != null)
             {
-                // remainingDistance can read 0 before the path is computed, which also ends
-                // listening at once.
-                if (_enemylisten && navagent.remainingDistance <= 2)
+                // remainingDistance is read only once the path is computed, so a stale 0 does not
+                // end listening at once.
+                if (_enemylisten && !navagent.pathPending && navagent.remainingDistance <= 2)
                 {
                     _enemylisten = false;
                 }

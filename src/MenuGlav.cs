@@ -481,6 +481,8 @@ public class MenuGlav : MonoBehaviour
     public void StartNEWGame()
     {
         m_isPause = false;
+        // Time runs again if the menu was paused, or the scaled Invoke below would never fire.
+        _timing = 1;
         FadeDarkOn();
 
         // Progress is reset and saved at once, before the 2 s fade finishes.
@@ -506,6 +508,7 @@ public class MenuGlav : MonoBehaviour
     /// </summary>
     public void ContinNewGame()
     {
+        _timing = 1;
         FadeDarkOn();
         // Always loads build index 1 after 2 s.
         Invoke("ContGm", 2f);        
@@ -542,6 +545,7 @@ public class MenuGlav : MonoBehaviour
         // saved level.
         if (AllScore._LevelIndex !=0)
         {
+        _timing = 1;
         SFXMix(0);
         FadeDarkOn();
         Invoke("LoadGemeScen", 2f);
@@ -919,8 +923,8 @@ public class MenuGlav : MonoBehaviour
         _informPanel.SetActive(true);
         Text _infText = _informPanel.GetComponentInChildren<Text>();
         _infText.text =string.Empty+ Leng_select._langQestTextInfo[TextId];
-        // Earlier timers are not cancelled. A shorter timer from a previous call can close a newer
-        // message early.
+        // An earlier timer is cancelled, so it cannot close this newer message early.
+        CancelInvoke("InfopanelClose");
         Invoke("InfopanelClose", closeTime);
 
 

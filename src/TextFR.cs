@@ -24,8 +24,7 @@ public class TextFR : MonoBehaviour
         RemText[10] = "Mouvement  -  <color=grey> W.S.D.A. </color>\n Sauter  -  <color=grey> Пробел </color>\n Soulever / Опустить предмет  -  <color=grey> F </color> \n Interaction avec l'objet  -  <color=grey> E </color>\n Lampe de poche  -  <color=grey> L / ПКМ </color> ";
         RemText[11] = "Fermer";
         RemText[12] = "AIDE / REGLAGES";
-        // Index 13 holds the same text as index 12 in this table.
-        RemText[13] = "AIDE / REGLAGES";
+        RemText[13] = "Souris inversée";
         RemText[14] = "Salut de rêve";
         RemText[15] = "Un sorcier maléfique, Horloger, a endormi votre jeune frère et a cassé l'horloge pour qu'ils ne puissent plus marcher. \n Maintenant, le rêve de ton frère durera pour toujours. \n \n Pour le réveiller, vous devez trouver toutes les pièces et réparer l'horloge. \n Ce n'est qu'alors que les charmes de l'horloger s'atténueront et que votre frère se réveillera. \n \n Évitez les assistants d'horloger, ils vont chasser pour vous interférer.";
         RemText[16] = "CONTINUER > >";

@@ -204,7 +204,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         StopAllCoroutines();
 
 
-        StartCoroutine(Secundum());
+        StartCoroutine("Secundum");
 
         _menu.ShowInformPanel(_textID, 3.5f);
     }
@@ -238,9 +238,8 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
                 if (_hardLevel)
                 {
                     // One game hour passes in _timeSpeed real minutes. With 10: 3600 / 600 = 6
-                    // game seconds per real second. The division is integer, so _timeSpeed must be
-                    // 1 to 60.
-                    _startTime += Time.deltaTime * (3600 / (_timeSpeed * 60));
+                    // game seconds per real second.
+                    _startTime += Time.deltaTime * (3600f / (_timeSpeed * 60));
 
                     // Whole game seconds, shown counting down from 59:59. At 125: 59 - 2 = 57 and
                     // 59 - 5 = 54, giving 57:54.

@@ -44,6 +44,8 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLeavingApplication;
 
         public InterstitialAd(string adUnitId) { }
+        /// <summary>Releases the native ad; the stand-in holds none.</summary>
+        public void Destroy() { }
 
         public void LoadAd(AdRequest request)
         {

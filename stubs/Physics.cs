@@ -279,6 +279,8 @@ namespace UnityEngine.AI
         public int avoidancePriority = 50;
         public bool isStopped;
         public bool hasPath { get; private set; }
+        /// <summary>Always false: the plain agent has its straight path at once.</summary>
+        public bool pathPending { get { return false; } }
         public Vector3 velocity { get; set; }
         public Vector3 destination { get { return target; } }
         Vector3 target;

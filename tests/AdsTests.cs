@@ -77,9 +77,10 @@ public class AdsTests
     }
 
     [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void AfterADeathOfflineShowsAnOwnPanelAndOnlineTheInterstitialEachWithTheClosingCountdown(bool online)
+    [InlineData(false, false)]
+    [InlineData(true, false)]
+    [InlineData(true, true)]
+    public void AfterADeathOfflineShowsAnOwnPanelAndOnlineTheInterstitialEachWithTheClosingCountdown(bool online, bool leaveByTheAd)
     {
         using (new Net(online))
         {
@@ -98,6 +99,8 @@ public class AdsTests
                 Assert.Contains("opened " + url, play.Run("call All MENU/TextHelpConvas/" + panel + " OpenUrlAd"));
             }
             else Assert.DoesNotContain("AdsMyTime", play.Show());
+            // A tap on the interstitial leaves the app; the ad's own close follows later.
+            if (leaveByTheAd) Ads.HandleOnAdLeavingApplication(null, EventArgs.Empty);
 
             string after = play.Run("wait 3", "show");
             Assert.DoesNotContain("Countdown", after);

@@ -9,17 +9,20 @@ public class MenuTests
 {
     const string NewGame = "call All MENU StartNEWGame", Continue = "call All MENU ContinNewGame";
 
-    [Fact]
-    public void NewGameShowsTheStoryThenContinueStartsLevelOneAtItsSpawnPoint()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void NewGameShowsTheStoryThenContinueStartsLevelOneAtItsSpawnPoint(bool pausedFirst)
     {
         Play play = new Play();
         Assert.Contains("[START_MENU]", play.Show());
+        string pause = pausedFirst ? "key Escape" : "wait 0";
 
-        string story = play.Run("call All MENU StartNEWGame", "wait 3", "show");
+        string story = play.Run(pause, "call All MENU StartNEWGame", "wait 3", "show");
         Assert.Contains("[ZADANIE_Canvas]", story);
         Assert.Contains("Story: The evil sorcerer Watchmaker", story);
 
-        string level = play.Run("call All MENU ContinNewGame", "wait 3", "show");
+        string level = play.Run(pause, "call All MENU ContinNewGame", "wait 3", "show");
         Assert.Contains("scene 1 \"Level_1\"", level);
         Assert.Contains("player (0.00, 0.00, -20.00)", level);
         Assert.Contains("(Heart3)", level);
@@ -40,15 +43,17 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData("All MENU")]
-    [InlineData("Start_Menu")]
-    public void ContinueLoadsTheSavedLevelAndWithNoneDoesNothing(string menu)
+    [InlineData("All MENU", false)]
+    [InlineData("All MENU", true)]
+    [InlineData("Start_Menu", false)]
+    public void ContinueLoadsTheSavedLevelAndWithNoneDoesNothing(string menu, bool paused)
     {
         Play first = new Play();
         Assert.Contains("scene 0 \"Start_Menu_level\"", first.Run("call " + menu + " LoadGame", "wait 3", "show"));
         first.Run(NewGame, "wait 3", Continue, "wait 3", "call All MENU ExitGame");
 
         Play again = new Play(dataPath: first.DataPath);
+        if (paused) again.Run("key Escape");
         Assert.Contains("scene 1 \"Level_1\"", again.Run("call " + menu + " LoadGame", "wait 3", "show"));
         Assert.DoesNotContain("Exception", again.Log);
     }
