@@ -7,13 +7,6 @@ using Xunit;
 
 public class HouseTests
 {
-    static Play Level(bool touch = false)
-    {
-        Play play = new Play(touch);
-        play.Run("call All MENU StartNEWGame", "wait 3", "call All MENU ContinNewGame", "wait 3");
-        return play;
-    }
-
     static GameObject Go(string path) { return GameObject.Find(path); }
     static bool Anim(string path, string name) { return Go(path).GetComponent<Animator>().GetBool(name); }
     /// <summary>The keys held, as `show` prints them.</summary>
@@ -29,7 +22,7 @@ public class HouseTests
     [Fact]
     public void KeysOpenTheirDoorsButtonAndLeverGiveKeysCabinetsTurnAndSlide()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.Equal("2", Keys(play.Run("goto KeyDoorKey", "key E", "show")));
         Assert.Null(Go("KeyDoorKey"));
         play.Run("goto Door2", "key E");
@@ -64,7 +57,7 @@ public class HouseTests
     [Fact]
     public void AHeldTakeButtonActsOnceOnADoorASwitchAnEventAndAHealthItem()
     {
-        Play play = Level(touch: true);
+        Play play = Play.Level(touch: true);
         string[] hold = { "touch Hand_Take", "wait 0.3", "untouch Hand_Take" };
         play.Run("goto DoorKey1");
         play.Run(hold);
@@ -89,7 +82,7 @@ public class HouseTests
     [InlineData(true)]
     public void LockedDoorShowsTheLockAndOpensOnlyWithItsKey(bool withKey)
     {
-        Play play = Level();
+        Play play = Play.Level();
         if (withKey) Assert.Equal("1", Keys(play.Run("goto DoorKey1", "key E", "wait 0.5", "show")));
         string look = play.Run("goto LockedDoor", "wait 0.1", "show");
         Assert.Contains("Text_Help: Need A Key!", look);
@@ -102,7 +95,7 @@ public class HouseTests
     [Fact]
     public void SwitchPowersTheElectricLock()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.Contains("(ElectricLock)", play.Run("goto ElectricCabinet", "key E", "wait 0.3", "show"));
         Assert.Equal(0, Go("ElectricCabinet").transform.eulerAngles.y, 1);
 
@@ -121,7 +114,7 @@ public class HouseTests
     [Fact]
     public void InventoryPicksSelectsOpensThePadlockPlacesTheValveAndDrops()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.Contains("InfPredmetName: Valve", play.Run("goto Valve", "wait 0.1", "show"));
         string valve = play.Run("key F", "show");
         Assert.Contains("(Slot0 ValveIcon)", valve);
@@ -158,7 +151,7 @@ public class HouseTests
     [InlineData("Shelf", "No place to drop the item")]
     public void FullInventoryAndBlockedPlaceRefuseWithTheirInfo(string target, string info)
     {
-        Play play = Level();
+        Play play = Play.Level();
         play.Run("goto Valve", "key F", "goto ToyFigurine", "key F", "goto NailPuller", "key F");
         string refused = play.Run("goto " + target, "wait 0.1", "key F", "show");
         Assert.Contains("InformText: " + info, refused);
@@ -169,7 +162,7 @@ public class HouseTests
     [Fact]
     public void PartsCarriedToTheBoxEndTheLevelThenTheGame()
     {
-        Play play = Level();
+        Play play = Play.Level();
         string start = play.Show();
         Assert.Contains("PartsCount: 0/2", start);
         Assert.Contains("Hour: <color=orange>1</color>", start);
@@ -204,7 +197,7 @@ public class HouseTests
     [InlineData(true, true)]
     public void PortalNeedsItsKeyAndAPart(bool part, bool key)
     {
-        Play play = Level();
+        Play play = Play.Level();
         if (key) play.Run("goto Lever", "key E");
         if (part) CarryPart(play, GameObject.FindGameObjectsWithTag("KeyNight")[0]);
         string at = play.Run("goto Portal", "wait 0.1", "show");
@@ -242,7 +235,7 @@ public class HouseTests
     [Fact]
     public void SaveZoneAndCheckpointSaveThePlayer()
     {
-        Play play = Level();
+        Play play = Play.Level();
         play.Run("goto DoorKey1", "key E", "goto SaveZone", "key E");
         Assert.True(Vector3.Distance(GameObject.FindGameObjectWithTag("Player").transform.position, AllScore._playerSavesPosition) < 0.01f);
 
@@ -263,7 +256,7 @@ public class HouseTests
     [Fact]
     public void TriggersAndEventsChangeTheHouse()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.NotNull(Go("CeilingBoards"));
         play.Run("goto ActiveSobitieZone", "wait 0.1");
         Assert.Null(Go("Shadow"));

@@ -19,6 +19,14 @@ public class Play
         Host = new Host(touch, output);
     }
 
+    /// <summary>A new game continued into level 1, as a new user starts it.</summary>
+    public static Play Level(bool touch = false)
+    {
+        Play play = new Play(touch);
+        play.Run("call All MENU StartNEWGame", "wait 3", "call All MENU ContinNewGame", "wait 3");
+        return play;
+    }
+
     /// <summary>Runs the commands and returns what they printed.</summary>
     public string Run(params string[] commands)
     {

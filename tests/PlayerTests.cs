@@ -5,13 +5,6 @@ using Xunit;
 
 public class PlayerTests
 {
-    static Play Level(bool touch = false)
-    {
-        Play play = new Play(touch);
-        play.Run("call All MENU StartNEWGame", "wait 3", "call All MENU ContinNewGame", "wait 3");
-        return play;
-    }
-
     static GameObject Player { get { return GameObject.FindGameObjectWithTag("Player"); } }
     static FPSCharControlerPlayer Fps { get { return Player.GetComponent<FPSCharControlerPlayer>(); } }
     static Vector3 At { get { return Player.transform.position; } }
@@ -33,7 +26,7 @@ public class PlayerTests
     [Fact]
     public void KeysAndMouseWalkRunJumpCrouchAndLook()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.Contains("sound step", play.Run("axis Vertical 1", "wait 0.1", "show"));
         play.Run("wait 0.9");
         Assert.InRange(At.z, -16.1f, -15.9f);
@@ -62,7 +55,7 @@ public class PlayerTests
     [Fact]
     public void TouchControlsMoveLookCrouchJumpRunAndLight()
     {
-        Play play = Level(touch: true);
+        Play play = Play.Level(touch: true);
         Assert.Contains("[JOYSTICK_can]", play.Show());
         play.Run("touch Fixed Joystick", "drag Fixed Joystick 0 100", "wait 1", "untouch Fixed Joystick", "wait 0.1");
         Assert.InRange(At.z, -16.1f, -15.8f);
@@ -106,7 +99,7 @@ public class PlayerTests
     [Fact]
     public void VerticalInputClimbsTheLadder()
     {
-        Play play = Level();
+        Play play = Play.Level();
         play.Run("goto Ladder", "axis Vertical 1", "wait 1");
         Assert.True(Fps._lestnicaVert);
         Assert.InRange(At.y, 3f, 5f);
@@ -119,7 +112,7 @@ public class PlayerTests
     [Fact]
     public void AFallFromTheTowerTakesALifeAndTheAdCountsDownBeforeTheRevival()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Run(play, ClimbAndWalkOff);
         string dead = play.Show();
         Assert.Contains("health 2", dead);
@@ -145,7 +138,7 @@ public class PlayerTests
     [Fact]
     public void AtTheLastLifeAFallOverSixSecondsEndsTheGameAndRestartRestoresTheLevel()
     {
-        Play play = Level();
+        Play play = Play.Level();
         AllScore.CurentPlayerHelth = 1;
         // Beside the tower, then west off the floor's edge (x -40), reached after about 3 s.
         play.Run("goto Ladder", "axis Horizontal 1", "wait 1", "axis Horizontal 0", "axis Vertical 1", "wait 3.1");
@@ -171,7 +164,7 @@ public class PlayerTests
     [InlineData(6.5f, 3)]
     public void ADropCountsOnlyAboveDamegHold(float damegHold, int health)
     {
-        Play play = Level();
+        Play play = Play.Level();
         Fps.DamegHold = damegHold;
         Run(play, ClimbAndWalkOff);
         Assert.Equal(health, AllScore.CurentPlayerHelth);
@@ -181,7 +174,7 @@ public class PlayerTests
     [Fact]
     public void HealthPickupsAddUpToThreeAndTheFirstAidKitOffersAnAd()
     {
-        Play play = Level();
+        Play play = Play.Level();
         AllScore.CurentPlayerHelth = 1;
         string low = play.Run("wait 0.1", "show");
         Assert.Contains("(GreyHeart2)", low);
@@ -209,7 +202,7 @@ public class PlayerTests
     [Fact]
     public void AtFullHealthNoPickupAddsAndTheyShowInfo41()
     {
-        Play play = Level();
+        Play play = Play.Level();
         string full = play.Run("goto HealthItem", "key E", "show");
         Assert.Contains("InformText: You have the maximum number of health crystal", full);
         Assert.Contains("sound healthFull", full);
@@ -225,7 +218,7 @@ public class PlayerTests
     [Fact]
     public void TheFlashlightWorksOnlyOnceTakenAndItsRayHurtsAnEnemy()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.DoesNotContain("Camera/Flashlight", play.Run("key RMB", "list"));
 
         play.Run("goto FlashlightItem", "key E");
@@ -251,7 +244,7 @@ public class PlayerTests
     [Fact]
     public void InTheWardrobeHHidesAndGetsOutAgain()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Camera wardrobe = GameObject.Find("WardrobeCamera").GetComponent<Camera>();
         play.Run("goto Wardrobe", "wait 0.1");
         Assert.NotNull(GameObject.Find("HIDE_Button"));
@@ -278,7 +271,7 @@ public class PlayerTests
     [Fact]
     public void TheCrateIsPushedAndTheBoxCarriedAndThrown()
     {
-        Play play = Level();
+        Play play = Play.Level();
         GameObject crate = GameObject.Find("Crate"), box = GameObject.Find("Box");
         Vector3 was = crate.transform.position;
         play.Run("goto Box", "goto Crate", "axis Vertical 1", "wait 1");
@@ -306,7 +299,7 @@ public class PlayerTests
     [Fact]
     public void StandingUpNeedsRoomAbove()
     {
-        Play play = Level();
+        Play play = Play.Level();
         play.Run("set All MENU/HELPconvas/CrouchCtrl true", "goto Crate", "goto Table", "hold C", "axis Vertical 1", "wait 0.3", "axis Vertical 0");
         Assert.InRange(At.x, -24.5f, -23.5f);
         play.Run("release C", "wait 0.5");
@@ -320,7 +313,7 @@ public class PlayerTests
     [Fact]
     public void HintsShowTheHandWithTheItemsNameTheFKeyOrTheCrosshair()
     {
-        Play play = Level();
+        Play play = Play.Level();
         Assert.Contains("(Crosshair)", play.Show());
         Assert.DoesNotContain("handActiveRawImage", play.Show());
         string item = play.Run("goto HealthItem", "wait 0.1", "show");
@@ -335,7 +328,7 @@ public class PlayerTests
         Assert.DoesNotContain("(Crosshair)", box);
 
         // On touch the Hand_Take button is the hint; it takes the box, Hand_off throws it.
-        Play touch = Level(touch: true);
+        Play touch = Play.Level(touch: true);
         string take = touch.Run("goto Box", "wait 0.1", "show");
         Assert.Contains("(Hand_Take)", take);
         Assert.Contains("(Crosshair)", take);
