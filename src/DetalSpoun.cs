@@ -103,7 +103,7 @@ public class DetalSpoun : MonoBehaviour
             if (_sppointacup[indespoun] == false)
             {
 
-                GameObject d = Instantiate(_detalePref, pos.transform.position, pos.transform.rotation) as GameObject;
+                GameObject d = Instantiate(_detalePref, pos.transform.position, pos.transform.rotation);
                 d.transform.parent = pos.transform;
                 _sppointacup[indespoun] = true;
                 tm++;

@@ -203,7 +203,7 @@ public class DragDropKey : MonoBehaviour {
         }
         // The held copy is a fresh instance of the Resources prefab named by the Item, stripped of
         // physics and put on layer 28 under _keyOffset.
-        GameObject _obObj = (GameObject)Instantiate(Resources.Load<GameObject>(_item._prefabName));
+        GameObject _obObj = Instantiate(Resources.Load<GameObject>(_item._prefabName));
         Destroy(_obObj.GetComponent<Rigidbody>());
         _obObj.GetComponent<Collider>().enabled = false;
         _obObj.transform.GetChild(0).gameObject.layer = 28;
@@ -225,7 +225,7 @@ public class DragDropKey : MonoBehaviour {
         if (_objInventar[_activobjNamber] != null)
         {
             GameObject _dops = _objInventar[_activobjNamber];
-            GameObject _drops = (GameObject)Instantiate(Resources.Load<GameObject>(_dops.GetComponent<Item>()._prefabName));
+            GameObject _drops = Instantiate(Resources.Load<GameObject>(_dops.GetComponent<Item>()._prefabName));
             // The dropped copy appears 0.2 ahead of the hand and is thrown forward at throwPower.
             _drops.transform.position = _keyOffset.transform.position + transform.forward * 0.2f;
             _drops.GetComponent<Rigidbody>().velocity = transform.forward * throwPower;

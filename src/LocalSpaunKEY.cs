@@ -29,7 +29,7 @@ public class LocalSpaunKEY : MonoBehaviour
         int index = Random.Range(0, SpounPoint.Length);
         GameObject spoun = SpounPoint[index];
 
-        GameObject instO = Instantiate(GoPrefab, spoun.transform.position, spoun.transform.rotation) as GameObject;
+        GameObject instO = Instantiate(GoPrefab, spoun.transform.position, spoun.transform.rotation);
         instO.transform.parent = spoun.transform;
     }
 }

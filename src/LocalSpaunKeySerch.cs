@@ -71,7 +71,7 @@ public class LocalSpaunKeySerch : MonoBehaviour
                 int index = UnityEngine.Random.Range(0, _keySpounPoint.Length);
                 Transform spoun = _keySpounPoint[index];
 
-                GameObject instO = Instantiate(GoPrefab, spoun.transform.position, spoun.transform.rotation) as GameObject;
+                GameObject instO = Instantiate(GoPrefab, spoun.transform.position, spoun.transform.rotation);
                 instO.transform.parent = spoun.transform;
              
             }

@@ -59,7 +59,7 @@ public class LocalSpounEnemy : MonoBehaviour
             if (!_spEnemBool[indespoun])
             {
                     
-                    GameObject g = Instantiate(_prefEnemy, pos.position,pos.rotation) as GameObject;
+                    GameObject g = Instantiate(_prefEnemy, pos.position,pos.rotation);
               
                     _spEnemBool[indespoun] = true;
                     tm++;
