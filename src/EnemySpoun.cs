@@ -65,8 +65,7 @@ public class EnemySpoun : MonoBehaviour
 
     IEnumerator SpounEnem()
     {
-        int _indexSpPoint = _SpounPointEnemy.Length; //выдает количество точек 
-        _sppointacup = new bool[_indexSpPoint];
+        _sppointacup = new bool[_SpounPointEnemy.Length]; //выдает количество точек 
 
         int ind = 0;               //перечислитель итераций для успешного старта повторения
         // Picks points at random until enough free ones are found, at most one new enemy per

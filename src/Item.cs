@@ -466,8 +466,7 @@ public class Item : MonoBehaviour
                     _meshrend.enabled = false;
                 }
                 _zamenaObg.SetActive(true);
-                DragDropKey _dgrdrp = GameObject.FindGameObjectWithTag("Player").GetComponent<DragDropKey>();          
-                _dgrdrp.DellObg();
+                GameObject.FindGameObjectWithTag("Player").GetComponent<DragDropKey>().DellObg();
                 
             }
         }
@@ -504,8 +503,7 @@ public class Item : MonoBehaviour
         go.transform.SetParent(_redyget.transform);
         go.transform.localPosition = _position;
         go.transform.localRotation = Quaternion.Euler(_rotation);
-        Rigidbody RbgGo = go.GetComponent<Rigidbody>();
-        RbgGo.isKinematic = true;
+        go.GetComponent<Rigidbody>().isKinematic = true;
         _zamenaObg.SetActive(false);
         transform.GetComponent<Collider>().enabled = false;
     }

@@ -41,12 +41,9 @@ public class LevelDifficul : MonoBehaviour
         List<string> difList = new List<string>();
         // Concatenating with string.Empty turns a null entry into an empty label instead of a null
         // option.
-        string s1 = string.Empty + Leng_select._langQestTextInfo[35];
-        string s2 = string.Empty + Leng_select._langQestTextInfo[77];
-        string s3 = string.Empty + Leng_select._langQestTextInfo[36];
-        difList.Add(s1);
-        difList.Add(s2);
-        difList.Add(s3);
+        difList.Add(string.Empty + Leng_select._langQestTextInfo[35]);
+        difList.Add(string.Empty + Leng_select._langQestTextInfo[77]);
+        difList.Add(string.Empty + Leng_select._langQestTextInfo[36]);
         this.difficulList = difList;
         // Cleared first because LangList runs on every language change and every difficulty pick.
         // AddOptions alone would append duplicates each time.

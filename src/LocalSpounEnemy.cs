@@ -44,8 +44,7 @@ public class LocalSpounEnemy : MonoBehaviour
     }
     void EnemySpounNight()
     {
-        int en = _spEnemyPoint.Length;
-        _spEnemBool = new bool[en];
+        _spEnemBool = new bool[_spEnemyPoint.Length];
         tm = 0;
         // Runs within one frame, retrying used points until _enemColl distinct ones are found.
         // Callers keep _enemColl at or below the point count.
@@ -59,7 +58,7 @@ public class LocalSpounEnemy : MonoBehaviour
             if (!_spEnemBool[indespoun])
             {
                     
-                    GameObject g = Instantiate(_prefEnemy, pos.position,pos.rotation);
+                    Instantiate(_prefEnemy, pos.position,pos.rotation);
               
                     _spEnemBool[indespoun] = true;
                     tm++;

@@ -28,7 +28,6 @@ public class ProbCollTEST : MonoBehaviour
     void OnCollisionStay(Collision other)
     {
         // contacts[0] assumes at least one contact, which a stay callback normally provides.
-        ContactPoint _posy = other.contacts[0];
-        Debug.Log(_posy.point);
+        Debug.Log(other.contacts[0].point);
     }
 }
