@@ -16,7 +16,7 @@ public class EnemySmallHiha : enemHealth
     public float moveForce = 5f; //для калайдера
     public float timeHide = 5f;
     float distanceFromTarget;
-    float TM;
+    float _timerHide;
     public float Raydistans = 30;
     public LayerMask _mask;
     AudioSource _aSourse;
@@ -140,13 +140,13 @@ public class EnemySmallHiha : enemHealth
     public void EnemyHide()
     {
         AuMonstTolk(1, 10, 0.6f);
-        TM += Time.deltaTime;
-        if (TM >= timeHide)
+        _timerHide += Time.deltaTime;
+        if (_timerHide >= timeHide)
         {
             // Slerp with deltaTime*5 is applied only on this one frame, so the turn toward the
             // player is partial, not a full snap.
             transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(_player.transform.position - transform.position), Time.deltaTime * 5);
-            TM = 0;
+            _timerHide = 0;
             _distansCheng = false;
             _fonaricHelth = false;
         }
@@ -196,27 +196,27 @@ public class EnemySmallHiha : enemHealth
         // Angle between current facing and the direction to the player; the vision cone is AnglV
         // degrees either side.
         Quaternion targetRotAng = Quaternion.LookRotation(_player.transform.position - transform.position);
-        float AnglIntr = Quaternion.Angle(transform.rotation, targetRotAng);
+        float angl = Quaternion.Angle(transform.rotation, targetRotAng);
         PlayerDistans = Vector3.Distance(transform.position + Vector3.up * .2f, _player.transform.position);
-        float testInTevr = _interval;
+        float interval = _interval;
         // The ray interval is never shorter than one frame, so at low frame rates a ray still
         // fires every frame.
-        if (Time.deltaTime > testInTevr) testInTevr = Time.deltaTime;
+        if (Time.deltaTime > interval) interval = Time.deltaTime;
         // The +1 lets the cone check pass slightly beyond the ray length; the raycast itself still
         // stops at Raydistans.
-        if ((AnglIntr < AnglV) && PlayerDistans < Raydistans + 1)  //луч с угом
+        if ((angl < AnglV) && PlayerDistans < Raydistans + 1)  //луч с угом
         {
-            Ray minRealpros = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position); //проверка луча ставим по состоянию
-            Ray maxRealpros = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectDown) - _headpoint.transform.position); //и расчитываем с нужной точки определение луча
+            Ray golova = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position); //проверка луча ставим по состоянию
+            Ray nogi = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectDown) - _headpoint.transform.position); //и расчитываем с нужной точки определение луча
 
-            if (_timerRaycast >= testInTevr) //луч обнаружения
+            if (_timerRaycast >= interval) //луч обнаружения
             {
                 _timerRaycast = 0;
                 Debug.DrawRay(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position);
                 Debug.DrawLine(_headpoint.transform.position, _player.transform.position + Vector3.up * vectDown);
                 // Non-short-circuit | so both rays always run and both hit structs are filled for
                 // the checks below.
-                if (Physics.Raycast(minRealpros, out hitgolova, Raydistans, _mask) | Physics.Raycast(maxRealpros, out hitsNogi, Raydistans, _mask))
+                if (Physics.Raycast(golova, out hitgolova, Raydistans, _mask) | Physics.Raycast(nogi, out hitsNogi, Raydistans, _mask))
                 {
                     // Hit structs are fields and keep the previous result when a ray misses, so a
                     // stale hit from an earlier cast can still count as seeing the player.
@@ -271,10 +271,10 @@ public class EnemySmallHiha : enemHealth
             if (_lsaund._oksaund)
             {
                 _saundpoint = _lsaund._positionSuain;
-                float yyy = Vector3.Distance(transform.position, _saundpoint);
+                float _distansSaund = Vector3.Distance(transform.position, _saundpoint);
                 // A global sound only counts inside its own hearing radius; outside it the enemy
                 // keeps its previous target.
-                if (yyy <= _lsaund._distansSaund) //_distanseSaund это дистанция на которую прослушивается звук !
+                if (_distansSaund <= _lsaund._distansSaund) //_distanseSaund это дистанция на которую прослушивается звук !
                 {
                     _target = _saundpoint;
                     _enemylisten = true;

@@ -111,21 +111,21 @@ public class WMEnemyAI : enemHealth
     void SerchPlayer()
     {
         Quaternion targetRotAng = Quaternion.LookRotation(_player.transform.position - transform.position);
-        float AnglIntr = Quaternion.Angle(transform.rotation, targetRotAng);
+        float angl = Quaternion.Angle(transform.rotation, targetRotAng);
         PlayerDistans = Vector3.Distance(transform.position + Vector3.up * .2f, _player.transform.position);
-        float testInTevr = _interval;
-        if (Time.deltaTime > testInTevr) testInTevr = Time.deltaTime;
-        if ((AnglIntr < AnglV) && PlayerDistans < Raydistans + 1)  //луч с угом //PlayerDistans длина от меня и до игрока
+        float interval = _interval;
+        if (Time.deltaTime > interval) interval = Time.deltaTime;
+        if ((angl < AnglV) && PlayerDistans < Raydistans + 1)  //луч с угом //PlayerDistans длина от меня и до игрока
         {
-            Ray minRealpros = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position); //проверка луча ставим по состоянию
-            Ray maxRealpros = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectDown) - _headpoint.transform.position); //и расчитываем с нужной точки определение луча
+            Ray golova = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position); //проверка луча ставим по состоянию
+            Ray nogi = new Ray(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectDown) - _headpoint.transform.position); //и расчитываем с нужной точки определение луча
 
-            if (_timerRaycast >= testInTevr) //луч обнаружения
+            if (_timerRaycast >= interval) //луч обнаружения
             {
                 _timerRaycast = 0;
                 Debug.DrawRay(_headpoint.transform.position, (_player.transform.position + Vector3.up * vectUp) - _headpoint.transform.position);
                 Debug.DrawLine(_headpoint.transform.position, _player.transform.position + Vector3.up * vectDown);
-                if (Physics.Raycast(minRealpros, out hitgolova, Raydistans, _mask) | Physics.Raycast(maxRealpros, out hitsNogi, Raydistans, _mask))
+                if (Physics.Raycast(golova, out hitgolova, Raydistans, _mask) | Physics.Raycast(nogi, out hitsNogi, Raydistans, _mask))
                 {
                     if (hitgolova.collider != null && hitgolova.collider.tag == "Player")
                     {
