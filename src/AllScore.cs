@@ -23,7 +23,7 @@ public class AllScore : MonoBehaviour
     public static float _moseSpeed =1;
     public static int _hourLevel;
     public static int _tmtLevel;
-    public static bool _сrouCtr;
+    public static bool _crouCtr;
     public static int _leveldetaleGet;
     public static bool[] _levelComplit;
     public static int _detalSave;

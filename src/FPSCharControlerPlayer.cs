@@ -158,7 +158,7 @@ public class FPSCharControlerPlayer : MonoBehaviour
         if (_androidOFF)
         {
             // Settings choose between C and left Ctrl for crouch on desktop.
-            if (AllScore._сrouCtr)
+            if (AllScore._crouCtr)
             {
                 _crouchplayer = Input.GetKey(KeyCode.C);
             }

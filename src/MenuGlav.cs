@@ -639,11 +639,11 @@ public class MenuGlav : MonoBehaviour
         {
             // This field name starts with a Cyrillic letter. Typing a Latin "c" names a different
             // member.
-            AllScore._сrouCtr = true;
+            AllScore._crouCtr = true;
         }
         else
         {
-            AllScore._сrouCtr = false;
+            AllScore._crouCtr = false;
         }
     }
 
