@@ -22,8 +22,8 @@ public class ActivEvent : MonoBehaviour
         foreach (GameObject _gameObject in _Active)
         { _gameObject.SetActive(true); }
 
-        foreach (GameObject _magnitka in _deactivObj)
-        { _magnitka.SetActive(false); }
+        foreach (GameObject _gameObject in _deactivObj)
+        { _gameObject.SetActive(false); }
     }
 
 }

@@ -10,13 +10,13 @@ public class ActivEventRigBody : MonoBehaviour
     /// </summary>
     public void ActiveOn()
     {
-        for(int _gameObject = 0; _gameObject < _Active.Length; _gameObject++)
+        for(int i = 0; i < _Active.Length; i++)
         
         {
-            Rigidbody _active = _Active[_gameObject].GetComponent<Rigidbody>();
-            if (_active != null)
+            Rigidbody _rigbody = _Active[i].GetComponent<Rigidbody>();
+            if (_rigbody != null)
             {
-                _active.isKinematic = false;
+                _rigbody.isKinematic = false;
             }
         }
         // After 3 seconds the bodies are frozen where they landed and their colliders are switched
@@ -28,15 +28,15 @@ public class ActivEventRigBody : MonoBehaviour
 
     public void Deactiv()
     {
-        for (int _gameObject = 0; _gameObject < _Active.Length; _gameObject++)
+        for (int i = 0; i < _Active.Length; i++)
 
         {
-            Rigidbody _active = _Active[_gameObject].GetComponent<Rigidbody>();
+            Rigidbody _rigbody = _Active[i].GetComponent<Rigidbody>();
             // Assumes an object with a Rigidbody also has a Collider.
-            Collider _activeColl = _Active[_gameObject].GetComponent<Collider>();
-            if (_active != null)
+            Collider _activeColl = _Active[i].GetComponent<Collider>();
+            if (_rigbody != null)
             {
-                _active.isKinematic = true;
+                _rigbody.isKinematic = true;
                 _activeColl.enabled = false;
             }
         }

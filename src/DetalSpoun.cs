@@ -40,7 +40,7 @@ public class DetalSpoun : MonoBehaviour
         }
         else
         {
-            StartCoroutine(Soundet());
+            StartCoroutine(SpounDetal());
         }
     }
 
@@ -74,7 +74,7 @@ public class DetalSpoun : MonoBehaviour
                     }
                }
 
-                StartCoroutine(Soundet());
+                StartCoroutine(SpounDetal());
            }
 
         }
@@ -83,14 +83,14 @@ public class DetalSpoun : MonoBehaviour
 
 
 
-    private IEnumerator Soundet()
+    private IEnumerator SpounDetal()
     {
-        int _ksp = _detalSpounPoint.Length;
-        _sppointacup = new bool[_ksp];
+        int _amtPoint = _detalSpounPoint.Length;
+        _sppointacup = new bool[_amtPoint];
         int tm = 0;
 
         // Never more parts than points, also when Start skipped the cap in SpreadDetale.
-        while (tm < _amtDetale && tm < _ksp)
+        while (tm < _amtDetale && tm < _amtPoint)
         {
             int indespoun = UnityEngine.Random.Range(0, _detalSpounPoint.Length);
 

@@ -203,19 +203,19 @@ public class DragDropKey : MonoBehaviour {
         }
         // The held copy is a fresh instance of the Resources prefab named by the Item, stripped of
         // physics and put on layer 28 under _keyOffset.
-        GameObject _obObj = Instantiate(Resources.Load<GameObject>(_item._prefabName));
-        Destroy(_obObj.GetComponent<Rigidbody>());
-        _obObj.GetComponent<Collider>().enabled = false;
-        _obObj.transform.GetChild(0).gameObject.layer = 28;
-        _obObj.transform.SetParent(_keyOffset);
-        _obObj.transform.localPosition = _item._position;
-        _obObj.transform.localRotation = Quaternion.Euler(_item._rotation);
-        _obObj.transform.localScale = _item._scale;
+        GameObject _handObj = Instantiate(Resources.Load<GameObject>(_item._prefabName));
+        Destroy(_handObj.GetComponent<Rigidbody>());
+        _handObj.GetComponent<Collider>().enabled = false;
+        _handObj.transform.GetChild(0).gameObject.layer = 28;
+        _handObj.transform.SetParent(_keyOffset);
+        _handObj.transform.localPosition = _item._position;
+        _handObj.transform.localRotation = Quaternion.Euler(_item._rotation);
+        _handObj.transform.localScale = _item._scale;
         // The world object is destroyed and replaced by the held copy, which is what goes into the
         // inventory slot.
         Destroy(_GrabOB);
         _asourse.PlayOneShot(_item._clipAudio[0]);
-        _GrabOB = _obObj;
+        _GrabOB = _handObj;
         AddToInventary();
 
     }

@@ -21,7 +21,7 @@ public class DragDropObjects : MonoBehaviour
     private GameObject _GrabOB;
     private GameObject _grabCollider=null;
 
-    private Rigidbody _gr;
+    private Rigidbody _grabRigbody;
     public bool _pushbt;
 
     FixedButton _takeButn;
@@ -79,7 +79,7 @@ public class DragDropObjects : MonoBehaviour
                             _GrabOB = hit.collider.gameObject;
                             if (_GrabOB != null)
                             {
-                                _gr = _GrabOB.GetComponent<Rigidbody>();
+                                _grabRigbody = _GrabOB.GetComponent<Rigidbody>();
                             }
                             // Grabbing only goes ahead when the target is not the object found
                             // under the player's feet.
@@ -139,12 +139,12 @@ public class DragDropObjects : MonoBehaviour
     /// </summary>
     void UpDrop()
     {
-        _gr.mass = 0.03f;
-        _gr.freezeRotation = true;
-        _gr.useGravity = false;
+        _grabRigbody.mass = 0.03f;
+        _grabRigbody.freezeRotation = true;
+        _grabRigbody.useGravity = false;
         // The velocity is proportional to the gap, e.g. a gap of 0.1 at speedMove 20 gives 2
         // units/s, so the object eases onto offset instead of snapping there.
-        _gr.velocity = (offset.position - (_GrabOB.transform.position + _gr.centerOfMass)) * speedMove;
+        _grabRigbody.velocity = (offset.position - (_GrabOB.transform.position + _grabRigbody.centerOfMass)) * speedMove;
     }
 
     /// <summary>
@@ -154,16 +154,16 @@ public class DragDropObjects : MonoBehaviour
     void DounDrop()
     {
         Grab = false;
-        if (_gr != null)
+        if (_grabRigbody != null)
         {
-            _gr.mass = 1f;
-            _gr.useGravity = true;
-            _gr.drag = 0f;
-            _gr.angularDrag = 0.05f;
-            _gr.freezeRotation = false;
-            _gr.velocity = transform.forward * throwPower;
+            _grabRigbody.mass = 1f;
+            _grabRigbody.useGravity = true;
+            _grabRigbody.drag = 0f;
+            _grabRigbody.angularDrag = 0.05f;
+            _grabRigbody.freezeRotation = false;
+            _grabRigbody.velocity = transform.forward * throwPower;
 
-            _gr = null;
+            _grabRigbody = null;
             _GrabOB = null;
             _grabCollider = null;
         }    

@@ -73,11 +73,11 @@ public class EnemySpoun : MonoBehaviour
         while (ind < _amtEnemy)  //перебираем количество ренда точек
         {
             int _rnd = Random.Range(0, _SpounPointEnemy.Length); //рандом перечислитель для смены точек спауна
-            Transform _samePoint = _SpounPointEnemy[_rnd]; 
+            Transform _rndPoint = _SpounPointEnemy[_rnd]; 
             if (!_sppointacup[_rnd])
             {
-                GameObject _en = Instantiate(_EnemyPref, _samePoint.transform.position, _samePoint.transform.rotation); //на рандом точку спавнится prgEnemy
-                _en.transform.parent = _samePoint.transform.parent; // и становится детьми
+                GameObject _en = Instantiate(_EnemyPref, _rndPoint.transform.position, _rndPoint.transform.rotation); //на рандом точку спавнится prgEnemy
+                _en.transform.parent = _rndPoint.transform.parent; // и становится детьми
 
                 EnemWaypoint _enmpoint = _en.GetComponent<EnemWaypoint>(); //если есть скрипт в префабе врага то раздаем точки  
                 if (_enmpoint != null) _enmpoint._enemySpountPoint = _SpounPointEnemy; //если _enmpoint не пустой то ему передаем точки для префаба (для смены персонажей 

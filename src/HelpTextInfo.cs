@@ -22,12 +22,12 @@ public class HelpTextInfo : MonoBehaviour
     /// <summary>
     /// Returns quietly if called before Start has found the Text. An index outside 0..99 throws.
     /// </summary>
-    public void looktext(int gr)
+    public void looktext(int texNomber)
     {
         if (text !=null)
         {
             // Reads the table of the selected language.
-            text.text = string.Empty + Leng_select._langQestTextInfo[gr];
+            text.text = string.Empty + Leng_select._langQestTextInfo[texNomber];
         }
     }
 }

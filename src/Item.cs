@@ -477,10 +477,10 @@ public class Item : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed && !_pushbt)
             {
                 _pushbt = true;
-                Animator _anim = _zamenaObg.GetComponent<Animator>();
-                if (_anim != null)
+                Animator _zamenaAnim = _zamenaObg.GetComponent<Animator>();
+                if (_zamenaAnim != null)
                 {
-                    _anim.SetTrigger("VentilMove");
+                    _zamenaAnim.SetTrigger("VentilMove");
                     _event.Invoke();
                     Invoke("ChengeVent", 1.3f);
                 }

@@ -12,7 +12,7 @@ public class Kompas : MonoBehaviour
     Image _imag;
     public float _mindistans;
     public float _angleLook;
-    float _sredn;
+    float _alpha;
     GameObject[] _KeyN;
     
     void Start()
@@ -67,12 +67,12 @@ public class Kompas : MonoBehaviour
             {
                 // Each factor runs from 1 down to 0, e.g. _mindistans 10 and distance 4 gives 0.6;
                 // the smaller of the two factors is used.
-                float lim1 = 1-(1 / _mindistans) * KoDistance;
-                float lim2 = 1- (1 / _angleLook) * anglerot;
-                _sredn = lim1 < lim2 ? lim1 : lim2;
+                float limDistans = 1-(1 / _mindistans) * KoDistance;
+                float limAngle = 1- (1 / _angleLook) * anglerot;
+                _alpha = limDistans < limAngle ? limDistans : limAngle;
                 // Color takes values from 0 to 1, so 255 is treated as full white; only the alpha
                 // changes.
-                _imag.color = new Color(255, 255, 255, _sredn);
+                _imag.color = new Color(255, 255, 255, _alpha);
             }
             else
             {

@@ -29,15 +29,15 @@ public class LampMercanie : MonoBehaviour
 
         if (!revers)
         {
-            reversOn();
+            reversOff();
         }
         else
         {
-            reversOff();
+            reversOn();
         }
     }
 
-    void reversOn()
+    void reversOff()
     {
         if (_rang>= speed)
         {
@@ -50,7 +50,7 @@ public class LampMercanie : MonoBehaviour
             _lampcolor.SetActive(false);
         }
     }
-    void reversOff()
+    void reversOn()
     {        
         if (_rang >= speed)
         {

@@ -69,11 +69,11 @@ public class LevelDifficul : MonoBehaviour
     /// <summary>
     /// Текущий уровень сложности
     /// </summary>
-    /// <param name="Len">Индекс</param>
-    public void DifficulNow(int Len)
+    /// <param name="difficul">Индекс</param>
+    public void DifficulNow(int difficul)
     {
         // Values outside 0 to 2 change nothing.
-        switch (Len)
+        switch (difficul)
         {
             case 0: 
                 _dropdDiff.value = 0;

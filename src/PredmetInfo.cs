@@ -20,13 +20,13 @@ public class PredmetInfo : MonoBehaviour
 
     }
 
-    public void looktext(int gr)
+    public void looktext(int texNomber)
     {
         if (text != null)
         {
             // Reads the selected language. Null slots come out as empty text because of the
             // string.Empty concatenation.
-            text.text = string.Empty + Leng_select._langQestTextInfo[gr];
+            text.text = string.Empty + Leng_select._langQestTextInfo[texNomber];
         }
     }
 }

@@ -29,7 +29,7 @@ public class SkaffDoorOpen : MonoBehaviour
     /// Progress so far: degrees turned for doors, distance slid for drawers; shared by the open and
     /// close coroutines.
     /// </summary>
-    float i;
+    float _progress;
     bool _caratuneStop;
 
     public bool _open;
@@ -43,7 +43,7 @@ public class SkaffDoorOpen : MonoBehaviour
     bool screnable;
     bool _pushButn;
     FixedButton _fibutton;
-    bool GG;
+    bool _pushNow;
     bool _androidOFF;
     Item _item;
     public UnityEngine.Events.UnityEvent _event;
@@ -145,15 +145,15 @@ public class SkaffDoorOpen : MonoBehaviour
             ActivHand._BoolHActive = true;
             if (_androidOFF)
             {
-                GG = Input.GetKeyDown(KeyCode.E);
+                _pushNow = Input.GetKeyDown(KeyCode.E);
             }
             else
             {
-                GG = _fibutton.Pressed;
+                _pushNow = _fibutton.Pressed;
             }
             // _pushButn makes a held button act once; it is cleared only when the button is
             // released.
-            if (!_pushButn && GG)
+            if (!_pushButn && _pushNow)
             {
                 ZamokOk();
                 if (doorActiv == true )
@@ -193,7 +193,7 @@ public class SkaffDoorOpen : MonoBehaviour
                 }
                
             }
-            if (!GG)
+            if (!_pushNow)
             {
                 ActivHand._BoolZamok = false;
                 _pushButn = false;
@@ -247,11 +247,11 @@ public class SkaffDoorOpen : MonoBehaviour
         _opennow = true;
         _asurs.PlayOneShot(_audioClip[0]);
         _listner.ChangPosition(transform.position,_distansSaund);
-        while (i < _positionLeght)
+        while (_progress < _positionLeght)
         {
             // Each frame adds 0.01*_speed; with defaults 0.07 per frame, a 0.5 slide takes 8
             // frames and may overshoot.
-            i += 0.01f * _speed;
+            _progress += 0.01f * _speed;
             if (_xPosition)
             {
                 transform.Translate(new Vector3(0.01f * _speed, 0, 0));
@@ -271,9 +271,9 @@ public class SkaffDoorOpen : MonoBehaviour
         _opennow = false;
         _asurs.PlayOneShot(_audioClip[1]);
         _listner.ChangPosition(transform.position, _distansSaund);
-        while (i > 0f)
+        while (_progress > 0f)
         {
-            i -= 0.01f * _speed;
+            _progress -= 0.01f * _speed;
             if (_xPosition)
             {
                 transform.Translate(new Vector3(-0.01f * _speed, 0, 0));
@@ -295,10 +295,10 @@ public class SkaffDoorOpen : MonoBehaviour
         }
            
         // Each frame turns _speed degrees; with 90 and speed 7 it takes 13 frames and ends at 91.
-        while (i < _angldoor)
+        while (_progress < _angldoor)
         {
             _opennow = true;
-            i += 1f * _speed;
+            _progress += 1f * _speed;
 
             if (!_XRotate)
             {
@@ -325,7 +325,7 @@ public class SkaffDoorOpen : MonoBehaviour
             }
             // With _colliderOff the collider is disabled once the door passes 85 degrees so it no
             // longer blocks the player.
-            if (_colliderOff && i > 85)
+            if (_colliderOff && _progress > 85)
             {
                 GetComponent<Collider>().enabled = false;
                 test = true;
@@ -341,7 +341,7 @@ public class SkaffDoorOpen : MonoBehaviour
         bool _clnot = false;
         // A _notClose door opened past 85 degrees refuses to close and stops every coroutine on
         // this script.
-        if (_notClose && i > 85)
+        if (_notClose && _progress > 85)
         {
             _clnot = true;
             StopAllCoroutines();
@@ -352,9 +352,9 @@ public class SkaffDoorOpen : MonoBehaviour
             {
                 _asurs.PlayOneShot(_audioClip[0]);
             }
-        while (i > 0f)
+        while (_progress > 0f)
         {
-            i -= 1f * _speed;
+            _progress -= 1f * _speed;
 
             if (!_XRotate)
             {

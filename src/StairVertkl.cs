@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class StairVertkl : MonoBehaviour
 {
-    FPSCharControlerPlayer _fpdChar;
+    FPSCharControlerPlayer _fpschar;
 
     // Start is called before the first frame update
     void Start()
     {
-        _fpdChar = FindObjectOfType<FPSCharControlerPlayer>();
+        _fpschar = FindObjectOfType<FPSCharControlerPlayer>();
     }
 
     // Update is called once per frame
@@ -23,14 +23,14 @@ public class StairVertkl : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            _fpdChar._lestnicaVert = true;
+            _fpschar._lestnicaVert = true;
         }
     }
     private void OnTriggerExit(Collider other)
     {
         if (other.tag == "Player")
         {
-            _fpdChar._lestnicaVert = false;
+            _fpschar._lestnicaVert = false;
         }
     }
 

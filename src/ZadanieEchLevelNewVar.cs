@@ -47,7 +47,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
     SaveLoad _saveLoad;
     bool _levelPlus;
     public static int _alltimeGame;
-    FPSCharControlerPlayer _fpdchr;
+    FPSCharControlerPlayer _fpschar;
 
     bool _nextLevOk;
     ADSmanager _adsmanager;
@@ -120,7 +120,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         _menu = GameObject.Find("All MENU").GetComponent<MenuGlav>();
         _saveLoad = GameObject.Find("INVENTAR").GetComponent<SaveLoad>();
         _player = GameObject.FindGameObjectWithTag("Player").transform;
-        _fpdchr = _player.GetComponent<FPSCharControlerPlayer>();
+        _fpschar = _player.GetComponent<FPSCharControlerPlayer>();
 
 
         _spaunPlayerPoint = GameObject.Find("SpaunPlayerPoint");
@@ -159,8 +159,8 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         {
             _player.position = new Vector3(_spaunPlayerPoint.transform.position.x, _spaunPlayerPoint.transform.position.y, _spaunPlayerPoint.transform.position.z);
             _player.rotation = _spaunPlayerPoint.transform.rotation;
-            _fpdchr.StartYPos = _player.position.y;
-            _fpdchr.EndYPos = _player.position.y;
+            _fpschar.StartYPos = _player.position.y;
+            _fpschar.EndYPos = _player.position.y;
 
         }
 
@@ -243,9 +243,9 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
 
                     // Whole game seconds, shown counting down from 59:59. At 125: 59 - 2 = 57 and
                     // 59 - 5 = 54, giving 57:54.
-                    int minutes = (int)_startTime;
-                    string miLe = ((59 - (minutes / 60))).ToString("D2");
-                    string secLe = ((59 - (minutes % 60))).ToString("D2");
+                    int seconds = (int)_startTime;
+                    string miLe = ((59 - (seconds / 60))).ToString("D2");
+                    string secLe = ((59 - (seconds % 60))).ToString("D2");
                     _textTime.text = "" + miLe + ":" + secLe;
                     _getDetal = AllScore._leveldetaleGet;
 
@@ -358,7 +358,7 @@ public class ZadanieEchLevelNewVar : MonoBehaviour
         else
         {
             GetObj();
-            _fpdchr.UpPlayer();
+            _fpschar.UpPlayer();
             SPounEnemy();
         }
     }
