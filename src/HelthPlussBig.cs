@@ -33,13 +33,13 @@ public class HelthPlussBig : MonoBehaviour
     {
         if (other.tag=="Player")
         {
-            // At full health (3) the crystal is neither used nor removed.
-            if (AllScore.CurentPlayerHelth < 3)
+            // At full health (StartPlayerHelth) the crystal is neither used nor removed.
+            if (AllScore.CurentPlayerHelth < AllScore.StartPlayerHelth)
             {
 
-                    // Adds one per missing point, so health always ends at 3; from 1 it adds 2.
+                    // Adds one per missing point, so health always ends at StartPlayerHelth; from 1 it adds 2.
                     // The clip starts only once.
-                    for (int i = AllScore.CurentPlayerHelth; i < 3; i++)
+                    for (int i = AllScore.CurentPlayerHelth; i < AllScore.StartPlayerHelth; i++)
                     {
                         AllScore.CurentPlayerHelth += 1;
                         if (!_asurs.isPlaying)

@@ -294,9 +294,9 @@ public class Item : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.E)|| _fixbuton.Pressed && !_pushbt)
         {           
             _pushbt = true;
-            // Health is capped at 3 here; at full health the info panel shows and clip 1 plays
-            // instead.
-            if (AllScore.CurentPlayerHelth < 3)
+            // Health is capped at StartPlayerHelth here; at full health the info panel shows and clip 1
+            // plays instead.
+            if (AllScore.CurentPlayerHelth < AllScore.StartPlayerHelth)
             {
                 ActivHand._BoolHActive = false;                
                 AllScore.CurentPlayerHelth++;
