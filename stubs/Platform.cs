@@ -69,7 +69,7 @@ namespace UnityEngine
         /// <summary>A folder of the user's; the host and tests may point it elsewhere.</summary>
         public static string persistentDataPath
         {
-            get { return dataPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SalvationFromDreams"); }
+            get { return dataPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "SalvationFromDreams"); }
             set { dataPath = value; }
         }
         public static SystemLanguage systemLanguage
